@@ -110,7 +110,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
                     // When the next column would pass the right edge, drawing stops and only the
                     // overflow notice is shown. Entries drawn so far stay in the scene.
-                    if (currentX + avgWidth > rect.Right)
+                    if (rect.X + currentX + avgWidth > rect.Right)
                     {
                         Font messageFont = new Font(FontFamily.GenericSansSerif, 7);
 
@@ -415,7 +415,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					if (i != 0 ) 
 						currentX += avgWidth + legendTextWidth + columnLength;
 
-					if (currentX + avgWidth > rect.Right) 
+					if (rect.X + currentX + avgWidth > rect.Right) 
 					{
 						Font messageFont = new Font(FontFamily.GenericSansSerif, 7);
 
