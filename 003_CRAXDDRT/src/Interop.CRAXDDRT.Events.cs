@@ -115,20 +115,20 @@ namespace CRAXDDRT
 		}
 
 		/// <summary>
-		/// Unadvises the sink that holds <paramref name="handler"/> and returns it, or null when no
-		/// sink holds it.
+		/// Clears the handler of the first sink that holds <paramref name="handler"/> and unadvises
+		/// that sink; does nothing when no sink holds it.
 		/// </summary>
-		protected TSink Unadvise(Func<TSink, Delegate> handlerOf, Delegate handler)
+		protected void Unadvise(Func<TSink, Delegate> handlerOf, Action<TSink> clear, Delegate handler)
 		{
 			lock (this)
 			{
 				TSink sink = this.m_aEventSinkHelpers.Find(s => handler != null && handler.Equals(handlerOf(s)));
 				if (sink != null)
 				{
+					clear(sink);
 					this.m_aEventSinkHelpers.Remove(sink);
 					this.m_ConnectionPoint.Unadvise(this.Cookie(sink));
 				}
-				return sink;
 			}
 		}
 	}
@@ -144,41 +144,25 @@ namespace CRAXDDRT
 		public event IReportEvent_FieldMappingEventHandler FieldMapping
 		{
 			add { this.Advise(new IReportEvent_SinkHelper()).m_FieldMappingDelegate = value; }
-			remove
-			{
-				IReportEvent_SinkHelper sink = this.Unadvise(s => s.m_FieldMappingDelegate, value);
-				if (sink != null) sink.m_FieldMappingDelegate = null;
-			}
+			remove { this.Unadvise(s => s.m_FieldMappingDelegate, s => s.m_FieldMappingDelegate = null, value); }
 		}
 
 		public event IReportEvent_AfterFormatPageEventHandler AfterFormatPage
 		{
 			add { this.Advise(new IReportEvent_SinkHelper()).m_AfterFormatPageDelegate = value; }
-			remove
-			{
-				IReportEvent_SinkHelper sink = this.Unadvise(s => s.m_AfterFormatPageDelegate, value);
-				if (sink != null) sink.m_AfterFormatPageDelegate = null;
-			}
+			remove { this.Unadvise(s => s.m_AfterFormatPageDelegate, s => s.m_AfterFormatPageDelegate = null, value); }
 		}
 
 		public event IReportEvent_BeforeFormatPageEventHandler BeforeFormatPage
 		{
 			add { this.Advise(new IReportEvent_SinkHelper()).m_BeforeFormatPageDelegate = value; }
-			remove
-			{
-				IReportEvent_SinkHelper sink = this.Unadvise(s => s.m_BeforeFormatPageDelegate, value);
-				if (sink != null) sink.m_BeforeFormatPageDelegate = null;
-			}
+			remove { this.Unadvise(s => s.m_BeforeFormatPageDelegate, s => s.m_BeforeFormatPageDelegate = null, value); }
 		}
 
 		public event IReportEvent_NoDataEventHandler NoData
 		{
 			add { this.Advise(new IReportEvent_SinkHelper()).m_NoDataDelegate = value; }
-			remove
-			{
-				IReportEvent_SinkHelper sink = this.Unadvise(s => s.m_NoDataDelegate, value);
-				if (sink != null) sink.m_NoDataDelegate = null;
-			}
+			remove { this.Unadvise(s => s.m_NoDataDelegate, s => s.m_NoDataDelegate = null, value); }
 		}
 	}
 
@@ -193,11 +177,7 @@ namespace CRAXDDRT
 		public event ISectionEvent_FormatEventHandler Format
 		{
 			add { this.Advise(new ISectionEvent_SinkHelper()).m_FormatDelegate = value; }
-			remove
-			{
-				ISectionEvent_SinkHelper sink = this.Unadvise(s => s.m_FormatDelegate, value);
-				if (sink != null) sink.m_FormatDelegate = null;
-			}
+			remove { this.Unadvise(s => s.m_FormatDelegate, s => s.m_FormatDelegate = null, value); }
 		}
 	}
 
