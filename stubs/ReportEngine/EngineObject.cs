@@ -18,7 +18,7 @@ namespace ReportEngine
 		where TEvents : class
 	{
 		/// <summary>
-		/// CONNECT_E_NOCONNECTION: the object sources no such interface.
+		/// CONNECT_E_NOCONNECTION: the object sources no such interface, or holds no such cookie.
 		/// </summary>
 		private const int NoConnection = unchecked((int)0x80040200);
 
@@ -77,7 +77,10 @@ namespace ReportEngine
 
 		public void Unadvise(int dwCookie)
 		{
-			this.sinks.Remove(dwCookie);
+			if (!this.sinks.Remove(dwCookie))
+			{
+				throw new COMException(null, NoConnection);
+			}
 		}
 
 		public void EnumConnections(out IEnumConnections ppEnum) => throw new NotImplementedException();
