@@ -1,0 +1,58 @@
+// Plain stand-in for the calendar's owner (a person or resource).
+using System;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>
+	/// A person or resource that appointments belong to.
+	/// </summary>
+	public partial class Owner
+	{
+		private readonly string key;
+		private string name;
+		private bool visible = true;
+
+		/// <summary>
+		/// Creates an owner identified by <paramref name="key"/>.
+		/// </summary>
+		public Owner( string key, string name )
+		{
+			this.key = key;
+			this.name = name;
+		}
+
+		/// <summary>
+		/// The key the owner is found by.
+		/// </summary>
+		public string Key
+		{
+			get { return this.key; }
+		}
+
+		/// <summary>
+		/// The owner's name.
+		/// </summary>
+		public string Name
+		{
+			get { return this.name; }
+			set { this.name = value; }
+		}
+
+		/// <summary>
+		/// The name shown for the owner: its name, else its key.
+		/// </summary>
+		public string NameResolved
+		{
+			get { return string.IsNullOrEmpty( this.name ) ? this.key : this.name; }
+		}
+
+		/// <summary>
+		/// True when the schedule controls show the owner.
+		/// </summary>
+		public bool Visible
+		{
+			get { return this.visible; }
+			set { this.visible = value; }
+		}
+	}
+}

@@ -1,0 +1,19 @@
+// Plain stand-in for the schedule's time slot intervals.
+using System;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>
+	/// The length of a day view's time slots; each value is its number of minutes.
+	/// </summary>
+	public enum TimeSlotInterval
+	{
+		FiveMinutes = 5,
+		SixMinutes = 6,
+		TenMinutes = 10,
+		FifteenMinutes = 15,
+		TwentyMinutes = 20,
+		ThirtyMinutes = 30,
+		SixtyMinutes = 60,
+	}
+}
