@@ -366,8 +366,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.selectedTimeSlotRange = new SelectedTimeSlotRange( this, this.timeSlotPivot.StartDateTime, this.timeSlotPivot.EndDateTime );
 			}
 
-			if ( updateUI )
-				this.controlUIElement.DirtyChildElements( );
+			this.controlUIElement.DirtyChildElements( updateUI );
 		}
 
 		/// <summary>
