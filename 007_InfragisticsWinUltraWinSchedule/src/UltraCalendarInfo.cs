@@ -69,6 +69,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
+		/// The owners that are visible (the unassigned owner when none is).
+		/// </summary>
+		public VisibleOwnersCollection VisibleOwners
+		{
+			get { return new VisibleOwnersCollection( this.Owners ); }
+		}
+
+		/// <summary>
 		/// The settings of each day of the week.
 		/// </summary>
 		public DaysOfWeek DaysOfWeek

@@ -181,8 +181,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				Owner[] owners = this.LogicalOwners;
-				return Array.IndexOf( owners, this.activeOwner ) < 0 ? owners[ 0 ] : this.activeOwner;
+				VisibleOwnersCollection owners = this.CalendarInfo.VisibleOwners;
+				return owners.IndexOf( this.activeOwner ) < 0 ? owners[ 0 ] : this.activeOwner;
 			}
 			set
 			{
@@ -192,32 +192,11 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// The owners shown: the calendar's visible owners, or its unassigned owner when none is.
-		/// </summary>
-		private Owner[] LogicalOwners
-		{
-			get
-			{
-				ArrayList owners = new ArrayList( );
-				foreach ( Owner owner in this.CalendarInfo.Owners )
-				{
-					if ( owner.Visible )
-						owners.Add( owner );
-				}
-
-				if ( owners.Count == 0 )
-					owners.Add( this.CalendarInfo.Owners.UnassignedOwner );
-
-				return (Owner[])owners.ToArray( typeof( Owner ) );
-			}
-		}
-
-		/// <summary>
 		/// The number of owners each day is split into: 1 without grouping.
 		/// </summary>
 		public int LogicalOwnerCount
 		{
-			get { return DayViewGroupingStyle.NoGrouping == this.groupingStyle ? 1 : this.LogicalOwners.Length; }
+			get { return DayViewGroupingStyle.NoGrouping == this.groupingStyle ? 1 : this.CalendarInfo.VisibleOwners.Count; }
 		}
 
 		/// <summary>
@@ -266,7 +245,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( dayIndex < 0 || DayViewGroupingStyle.NoGrouping == this.groupingStyle )
 				return dayIndex;
 
-			int ownerIndex = Math.Max( 0, Array.IndexOf( this.LogicalOwners, owner ) );
+			int ownerIndex = Math.Max( 0, this.CalendarInfo.VisibleOwners.IndexOf( owner ) );
 			if ( DayViewGroupingStyle.OwnerWithinDate == this.groupingStyle )
 				return dayIndex * this.LogicalOwnerCount + ownerIndex;
 
@@ -297,9 +276,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			switch ( this.groupingStyle )
 			{
 				case DayViewGroupingStyle.OwnerWithinDate:
-					return this.LogicalOwners[ columnIndex % this.LogicalOwnerCount ];
+					return this.CalendarInfo.VisibleOwners[ columnIndex % this.LogicalOwnerCount ];
 				case DayViewGroupingStyle.DateWithinOwner:
-					return this.LogicalOwners[ columnIndex / this.visibleDays.Count ];
+					return this.CalendarInfo.VisibleOwners[ columnIndex / this.visibleDays.Count ];
 				default:
 					return this.ActiveOwner;
 			}
