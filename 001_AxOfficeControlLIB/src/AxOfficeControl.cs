@@ -1,0 +1,201 @@
+using System;
+using System.Windows.Forms;
+using OfficeControlLIB;
+
+namespace AxOfficeControlLIB
+{
+	/// <summary>
+	/// Windows Forms wrapper of the office document control. The control's notifications arrive
+	/// through an <see cref="AxOfficeControlEventMulticaster"/> connected to the control and are
+	/// raised as this wrapper's events, with the wrapper as sender.
+	/// </summary>
+	public class AxOfficeControl : AxHost
+	{
+		#region Members
+		private AxOfficeControlEventMulticaster eventMulticaster;
+		private AxHost.ConnectionPointCookie cookie;
+		#endregion
+
+		/// <summary>
+		/// The control's class id is not in these files; this one is a placeholder that must be
+		/// replaced by the registered control's.
+		/// </summary>
+		public AxOfficeControl( ) : base( "43dbd10f-0701-4b13-92fc-c4a175144883" )
+		{
+		}
+
+		#region Events
+		public event IDOfficeCtlEvents_OnSheetChangeEventHandler OnSheetChange;
+		public event IDOfficeCtlEvents_OnWordSelChangeEventHandler OnWordSelChange;
+		public event IDOfficeCtlEvents_OnSheetBeforeRightClickEventHandler OnSheetBeforeRightClick;
+		public event IDOfficeCtlEvents_OnSheetBeforeDoubleClickEventHandler OnSheetBeforeDoubleClick;
+		public event IDOfficeCtlEvents_OnSheetSelectionChangeEventHandler OnSheetSelectionChange;
+		public event IDOfficeCtlEvents_OnSignSelectEventHandler OnSignSelect;
+		public event EventHandler AfterCheckSign;
+		public event IDOfficeCtlEvents_AfterHandSignOrDrawEventHandler AfterHandSignOrDraw;
+		public event IDOfficeCtlEvents_OnCustomFileMenuCmdEventHandler OnCustomFileMenuCmd;
+		public event IDOfficeCtlEvents_OnCustomMenuCmdEventHandler OnCustomMenuCmd;
+		public event IDOfficeCtlEvents_OnWebExecuteFinishedEventHandler OnWebExecuteFinished;
+		public event IDOfficeCtlEvents_OnWebGetFinishedEventHandler OnWebGetFinished;
+		public event IDOfficeCtlEvents_OnStatusChangeEventHandler OnStatusChange;
+		public event EventHandler AfterPreviewClosed;
+		public event EventHandler OnDocumentClosed;
+		public event IDOfficeCtlEvents_OnDocumentOpenedEventHandler OnDocumentOpened;
+		public event IDOfficeCtlEvents_OnFileCommandEventHandler OnFileCommand;
+		#endregion
+
+		#region Sink
+		/// <summary>
+		/// Connects a multicaster over this wrapper to the control's <see cref="IDOfficeCtlEvents"/>.
+		/// </summary>
+		protected override void CreateSink( )
+		{
+			this.eventMulticaster = new AxOfficeControlEventMulticaster( this );
+			this.cookie = new AxHost.ConnectionPointCookie( this.GetOcx( ), this.eventMulticaster, typeof( IDOfficeCtlEvents ) );
+		}
+
+		protected override void DetachSink( )
+		{
+			this.cookie.Disconnect( );
+		}
+		#endregion
+
+		#region Raising events
+		internal void RaiseOnOnSheetChange( object sender, IDOfficeCtlEvents_OnSheetChangeEvent e )
+		{
+			if ( this.OnSheetChange != null )
+			{
+				this.OnSheetChange( sender, e );
+			}
+		}
+
+		internal void RaiseOnOnWordSelChange( object sender, IDOfficeCtlEvents_OnWordSelChangeEvent e )
+		{
+			if ( this.OnWordSelChange != null )
+			{
+				this.OnWordSelChange( sender, e );
+			}
+		}
+
+		internal void RaiseOnOnSheetBeforeRightClick( object sender, IDOfficeCtlEvents_OnSheetBeforeRightClickEvent e )
+		{
+			if ( this.OnSheetBeforeRightClick != null )
+			{
+				this.OnSheetBeforeRightClick( sender, e );
+			}
+		}
+
+		internal void RaiseOnOnSheetBeforeDoubleClick( object sender, IDOfficeCtlEvents_OnSheetBeforeDoubleClickEvent e )
+		{
+			if ( this.OnSheetBeforeDoubleClick != null )
+			{
+				this.OnSheetBeforeDoubleClick( sender, e );
+			}
+		}
+
+		internal void RaiseOnOnSheetSelectionChange( object sender, IDOfficeCtlEvents_OnSheetSelectionChangeEvent e )
+		{
+			if ( this.OnSheetSelectionChange != null )
+			{
+				this.OnSheetSelectionChange( sender, e );
+			}
+		}
+
+		internal void RaiseOnOnSignSelect( object sender, IDOfficeCtlEvents_OnSignSelectEvent e )
+		{
+			if ( this.OnSignSelect != null )
+			{
+				this.OnSignSelect( sender, e );
+			}
+		}
+
+		internal void RaiseOnAfterCheckSign( object sender, EventArgs e )
+		{
+			if ( this.AfterCheckSign != null )
+			{
+				this.AfterCheckSign( sender, e );
+			}
+		}
+
+		internal void RaiseOnAfterHandSignOrDraw( object sender, IDOfficeCtlEvents_AfterHandSignOrDrawEvent e )
+		{
+			if ( this.AfterHandSignOrDraw != null )
+			{
+				this.AfterHandSignOrDraw( sender, e );
+			}
+		}
+
+		internal void RaiseOnOnCustomFileMenuCmd( object sender, IDOfficeCtlEvents_OnCustomFileMenuCmdEvent e )
+		{
+			if ( this.OnCustomFileMenuCmd != null )
+			{
+				this.OnCustomFileMenuCmd( sender, e );
+			}
+		}
+
+		internal void RaiseOnOnCustomMenuCmd( object sender, IDOfficeCtlEvents_OnCustomMenuCmdEvent e )
+		{
+			if ( this.OnCustomMenuCmd != null )
+			{
+				this.OnCustomMenuCmd( sender, e );
+			}
+		}
+
+		internal void RaiseOnOnWebExecuteFinished( object sender, IDOfficeCtlEvents_OnWebExecuteFinishedEvent e )
+		{
+			if ( this.OnWebExecuteFinished != null )
+			{
+				this.OnWebExecuteFinished( sender, e );
+			}
+		}
+
+		internal void RaiseOnOnWebGetFinished( object sender, IDOfficeCtlEvents_OnWebGetFinishedEvent e )
+		{
+			if ( this.OnWebGetFinished != null )
+			{
+				this.OnWebGetFinished( sender, e );
+			}
+		}
+
+		internal void RaiseOnOnStatusChange( object sender, IDOfficeCtlEvents_OnStatusChangeEvent e )
+		{
+			if ( this.OnStatusChange != null )
+			{
+				this.OnStatusChange( sender, e );
+			}
+		}
+
+		internal void RaiseOnAfterPreviewClosed( object sender, EventArgs e )
+		{
+			if ( this.AfterPreviewClosed != null )
+			{
+				this.AfterPreviewClosed( sender, e );
+			}
+		}
+
+		internal void RaiseOnOnDocumentClosed( object sender, EventArgs e )
+		{
+			if ( this.OnDocumentClosed != null )
+			{
+				this.OnDocumentClosed( sender, e );
+			}
+		}
+
+		internal void RaiseOnOnDocumentOpened( object sender, IDOfficeCtlEvents_OnDocumentOpenedEvent e )
+		{
+			if ( this.OnDocumentOpened != null )
+			{
+				this.OnDocumentOpened( sender, e );
+			}
+		}
+
+		internal void RaiseOnOnFileCommand( object sender, IDOfficeCtlEvents_OnFileCommandEvent e )
+		{
+			if ( this.OnFileCommand != null )
+			{
+				this.OnFileCommand( sender, e );
+			}
+		}
+		#endregion
+	}
+}
