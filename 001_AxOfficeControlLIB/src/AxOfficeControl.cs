@@ -63,138 +63,87 @@ namespace AxOfficeControlLIB
 		#region Raising events
 		internal void RaiseOnOnSheetChange( object sender, IDOfficeCtlEvents_OnSheetChangeEvent e )
 		{
-			if ( this.OnSheetChange != null )
-			{
-				this.OnSheetChange( sender, e );
-			}
+			this.OnSheetChange?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnOnWordSelChange( object sender, IDOfficeCtlEvents_OnWordSelChangeEvent e )
 		{
-			if ( this.OnWordSelChange != null )
-			{
-				this.OnWordSelChange( sender, e );
-			}
+			this.OnWordSelChange?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnOnSheetBeforeRightClick( object sender, IDOfficeCtlEvents_OnSheetBeforeRightClickEvent e )
 		{
-			if ( this.OnSheetBeforeRightClick != null )
-			{
-				this.OnSheetBeforeRightClick( sender, e );
-			}
+			this.OnSheetBeforeRightClick?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnOnSheetBeforeDoubleClick( object sender, IDOfficeCtlEvents_OnSheetBeforeDoubleClickEvent e )
 		{
-			if ( this.OnSheetBeforeDoubleClick != null )
-			{
-				this.OnSheetBeforeDoubleClick( sender, e );
-			}
+			this.OnSheetBeforeDoubleClick?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnOnSheetSelectionChange( object sender, IDOfficeCtlEvents_OnSheetSelectionChangeEvent e )
 		{
-			if ( this.OnSheetSelectionChange != null )
-			{
-				this.OnSheetSelectionChange( sender, e );
-			}
+			this.OnSheetSelectionChange?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnOnSignSelect( object sender, IDOfficeCtlEvents_OnSignSelectEvent e )
 		{
-			if ( this.OnSignSelect != null )
-			{
-				this.OnSignSelect( sender, e );
-			}
+			this.OnSignSelect?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnAfterCheckSign( object sender, EventArgs e )
 		{
-			if ( this.AfterCheckSign != null )
-			{
-				this.AfterCheckSign( sender, e );
-			}
+			this.AfterCheckSign?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnAfterHandSignOrDraw( object sender, IDOfficeCtlEvents_AfterHandSignOrDrawEvent e )
 		{
-			if ( this.AfterHandSignOrDraw != null )
-			{
-				this.AfterHandSignOrDraw( sender, e );
-			}
+			this.AfterHandSignOrDraw?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnOnCustomFileMenuCmd( object sender, IDOfficeCtlEvents_OnCustomFileMenuCmdEvent e )
 		{
-			if ( this.OnCustomFileMenuCmd != null )
-			{
-				this.OnCustomFileMenuCmd( sender, e );
-			}
+			this.OnCustomFileMenuCmd?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnOnCustomMenuCmd( object sender, IDOfficeCtlEvents_OnCustomMenuCmdEvent e )
 		{
-			if ( this.OnCustomMenuCmd != null )
-			{
-				this.OnCustomMenuCmd( sender, e );
-			}
+			this.OnCustomMenuCmd?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnOnWebExecuteFinished( object sender, IDOfficeCtlEvents_OnWebExecuteFinishedEvent e )
 		{
-			if ( this.OnWebExecuteFinished != null )
-			{
-				this.OnWebExecuteFinished( sender, e );
-			}
+			this.OnWebExecuteFinished?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnOnWebGetFinished( object sender, IDOfficeCtlEvents_OnWebGetFinishedEvent e )
 		{
-			if ( this.OnWebGetFinished != null )
-			{
-				this.OnWebGetFinished( sender, e );
-			}
+			this.OnWebGetFinished?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnOnStatusChange( object sender, IDOfficeCtlEvents_OnStatusChangeEvent e )
 		{
-			if ( this.OnStatusChange != null )
-			{
-				this.OnStatusChange( sender, e );
-			}
+			this.OnStatusChange?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnAfterPreviewClosed( object sender, EventArgs e )
 		{
-			if ( this.AfterPreviewClosed != null )
-			{
-				this.AfterPreviewClosed( sender, e );
-			}
+			this.AfterPreviewClosed?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnOnDocumentClosed( object sender, EventArgs e )
 		{
-			if ( this.OnDocumentClosed != null )
-			{
-				this.OnDocumentClosed( sender, e );
-			}
+			this.OnDocumentClosed?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnOnDocumentOpened( object sender, IDOfficeCtlEvents_OnDocumentOpenedEvent e )
 		{
-			if ( this.OnDocumentOpened != null )
-			{
-				this.OnDocumentOpened( sender, e );
-			}
+			this.OnDocumentOpened?.Invoke( sender, e );
 		}
 
 		internal void RaiseOnOnFileCommand( object sender, IDOfficeCtlEvents_OnFileCommandEvent e )
 		{
-			if ( this.OnFileCommand != null )
-			{
-				this.OnFileCommand( sender, e );
-			}
+			this.OnFileCommand?.Invoke( sender, e );
 		}
 		#endregion
 	}
