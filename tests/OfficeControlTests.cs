@@ -18,6 +18,8 @@ namespace Tests
 		private readonly OfficeControlObject control = new OfficeControlObject( );
 		private readonly List<string> log = new List<string>( );
 		private readonly List<object> senders = new List<object>( );
+		/// <summary>The cancel value the handlers set; null leaves it untouched.</summary>
+		private bool? choice;
 
 		private static readonly string[] Expected =
 		{
@@ -76,6 +78,20 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// Handlers that cancel, allow, then leave the control's own value: each choice gets back to the control.
+		/// </summary>
+		private void AssertCancelChoicesReachControl( )
+		{
+			this.choice = true;
+			Assert.Equal( new[] { true, true, true }, this.SendCancellable( false ) );
+			this.choice = false;
+			Assert.Equal( new[] { false, false, false }, this.SendCancellable( true ) );
+			this.choice = null;
+			Assert.Equal( new[] { true, true, true }, this.SendCancellable( true ) );
+			Assert.Equal( new[] { false, false, false }, this.SendCancellable( false ) );
+		}
+
+		/// <summary>
 		/// Does AxHost's part, which Mono skips: advises a multicaster over a new wrapper to the control.
 		/// </summary>
 		private AxOfficeControl ConnectAxControl( )
@@ -129,16 +145,10 @@ namespace Tests
 		public void Events_CancelChoiceReachesControl( )
 		{
 			Lib.IDOfficeCtlEvents_Event events = this.control;
-			bool? choice = true;
-			events.OnSheetBeforeRightClick += ( string s, int r, int c, ref bool x ) => x = choice ?? x;
-			events.OnSheetBeforeDoubleClick += ( string s, int r, int c, ref bool x ) => x = choice ?? x;
-			events.OnFileCommand += ( Lib.dsoFileCommandType a, ref bool x ) => x = choice ?? x;
-			Assert.Equal( new[] { true, true, true }, this.SendCancellable( false ) );
-			choice = false;
-			Assert.Equal( new[] { false, false, false }, this.SendCancellable( true ) );
-			choice = null;
-			Assert.Equal( new[] { true, true, true }, this.SendCancellable( true ) );
-			Assert.Equal( new[] { false, false, false }, this.SendCancellable( false ) );
+			events.OnSheetBeforeRightClick += ( string s, int r, int c, ref bool x ) => x = this.choice ?? x;
+			events.OnSheetBeforeDoubleClick += ( string s, int r, int c, ref bool x ) => x = this.choice ?? x;
+			events.OnFileCommand += ( Lib.dsoFileCommandType a, ref bool x ) => x = this.choice ?? x;
+			this.AssertCancelChoicesReachControl( );
 		}
 
 		[Fact]
@@ -192,16 +202,10 @@ namespace Tests
 		public void AxControl_CancelChoiceReachesControl( )
 		{
 			AxOfficeControl axControl = this.ConnectAxControl( );
-			bool? choice = true;
-			axControl.OnSheetBeforeRightClick += ( o, e ) => e.isCancel = choice ?? e.isCancel;
-			axControl.OnSheetBeforeDoubleClick += ( o, e ) => e.isCancel = choice ?? e.isCancel;
-			axControl.OnFileCommand += ( o, e ) => e.isCancel = choice ?? e.isCancel;
-			Assert.Equal( new[] { true, true, true }, this.SendCancellable( false ) );
-			choice = false;
-			Assert.Equal( new[] { false, false, false }, this.SendCancellable( true ) );
-			choice = null;
-			Assert.Equal( new[] { true, true, true }, this.SendCancellable( true ) );
-			Assert.Equal( new[] { false, false, false }, this.SendCancellable( false ) );
+			axControl.OnSheetBeforeRightClick += ( o, e ) => e.isCancel = this.choice ?? e.isCancel;
+			axControl.OnSheetBeforeDoubleClick += ( o, e ) => e.isCancel = this.choice ?? e.isCancel;
+			axControl.OnFileCommand += ( o, e ) => e.isCancel = this.choice ?? e.isCancel;
+			this.AssertCancelChoicesReachControl( );
 		}
 
 		[Fact]
