@@ -8,9 +8,14 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </summary>
 	public enum TimeSlotInterval
 	{
+		OneMinute = 1,
+		TwoMinutes = 2,
+		ThreeMinutes = 3,
+		FourMinutes = 4,
 		FiveMinutes = 5,
 		SixMinutes = 6,
 		TenMinutes = 10,
+		TwelveMinutes = 12,
 		FifteenMinutes = 15,
 		TwentyMinutes = 20,
 		ThirtyMinutes = 30,

@@ -221,6 +221,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public int FirstVisibleTimeSlotIndex
 		{
 			get { return this.firstVisibleTimeSlotIndex; }
+			set { this.firstVisibleTimeSlotIndex = Math.Max( 0, Math.Min( value, this.TimeSlotsPerDay - 1 ) ); this.controlUIElement.DirtyChildElements( ); }
 		}
 
 		/// <summary>

@@ -4742,7 +4742,15 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 					{
 						// Created from the printer's settings so measured text matches printed
 						// text.
+						try
+						{
 						this.measurementGraphics = ((System.Drawing.Printing.PrintDocument)this.printDocument).PrinterSettings.CreateMeasurementGraphics();
+						}
+						catch ( NotImplementedException )
+						{
+							// Mono has no printer measurement graphics: measure in the page's 1/100 inch
+							this.measurementGraphics = UltraSchedulePrintDocument.CreateMeasurementGraphics();
+						}
 					}
 					return this.measurementGraphics;
 				}

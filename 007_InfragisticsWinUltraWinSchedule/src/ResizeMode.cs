@@ -1,0 +1,15 @@
+using System;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>
+	/// How the multi-month calendar decides how many months it shows.
+	/// </summary>
+	public enum ResizeMode
+	{
+		/// <summary>As many as fit its size.</summary>
+		UseControlSize,
+		/// <summary>Its MonthDimensions.</summary>
+		UseMonthDimensions,
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>
+	/// A week of a calendar, starting on the calendar's first day of the week.
+	/// </summary>
+	public partial class Week
+	{
+		private readonly UltraCalendarInfo calendarInfo;
+		private readonly DateTime firstDate;
+
+		internal Week( UltraCalendarInfo calendarInfo, DateTime firstDate )
+		{
+			this.calendarInfo = calendarInfo;
+			this.firstDate = firstDate.Date;
+		}
+
+		/// <summary>
+		/// The first date of the week.
+		/// </summary>
+		public DateTime FirstDate
+		{
+			get { return this.firstDate; }
+		}
+
+		/// <summary>
+		/// The week's number in its year.
+		/// </summary>
+		public int WeekNumber
+		{
+			get { return this.calendarInfo.GetWeekNumberForDate( this.firstDate ); }
+		}
+	}
+}

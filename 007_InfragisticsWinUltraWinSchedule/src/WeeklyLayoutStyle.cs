@@ -1,0 +1,17 @@
+using System;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>
+	/// The view a weekly page shows its week in.
+	/// </summary>
+	public enum WeeklyLayoutStyle
+	{
+		/// <summary>A day view with a column per day.</summary>
+		DayView,
+		/// <summary>A week view with a box per day.</summary>
+		WeekView,
+		/// <summary>One week of a month view.</summary>
+		MonthView,
+	}
+}
