@@ -1967,7 +1967,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 					{
 						// Steps back to the first day of the week when the current date is a later
 						// weekday. The loop below then moves forward past hidden weekdays.
-						startDate = date.AddDays( -Math.Abs(index - firstDayIndex) );
+						startDate = date.AddDays( -( ( index - firstDayIndex + 7 ) % 7 ) );
 					}
 					else
 					{
