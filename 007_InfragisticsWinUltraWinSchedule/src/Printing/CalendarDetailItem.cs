@@ -7,27 +7,10 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 	/// date header above it (for a date's first entry), its time range, subject and location, and
 	/// the description (or the part of it that fits).
 	/// </summary>
-	internal partial class CalendarDetailItem
+	internal partial class CalendarDetailItem : PrintItem
 	{
-		private readonly Appointment appointment;
-		private readonly PrintManager printManager;
-
-		internal CalendarDetailItem( Appointment appointment, PrintManager printManager )
+		internal CalendarDetailItem( Appointment appointment, PrintManager printManager ) : base( appointment, printManager )
 		{
-			this.appointment = appointment;
-			this.printManager = printManager;
-		}
-
-		/// <summary>The appointment.</summary>
-		internal Appointment Appointment
-		{
-			get { return this.appointment; }
-		}
-
-		/// <summary>The print manager that laid the entry out.</summary>
-		internal PrintManager PrintManager
-		{
-			get { return this.printManager; }
 		}
 
 		/// <summary>The date header printed above the entry, or null.</summary>

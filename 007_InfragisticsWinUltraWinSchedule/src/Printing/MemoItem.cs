@@ -6,27 +6,10 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 	/// One appointment of a memo page, as the print manager measured it: the fields that fit on
 	/// the page (null for those printed elsewhere) and the height of each.
 	/// </summary>
-	internal partial class MemoItem
+	internal partial class MemoItem : PrintItem
 	{
-		private readonly Appointment appointment;
-		private readonly PrintManager printManager;
-
-		internal MemoItem( Appointment appointment, PrintManager printManager )
+		internal MemoItem( Appointment appointment, PrintManager printManager ) : base( appointment, printManager )
 		{
-			this.appointment = appointment;
-			this.printManager = printManager;
-		}
-
-		/// <summary>The appointment.</summary>
-		internal Appointment Appointment
-		{
-			get { return this.appointment; }
-		}
-
-		/// <summary>The print manager that laid the item out.</summary>
-		internal PrintManager PrintManager
-		{
-			get { return this.printManager; }
 		}
 
 		/// <summary>The width of the label column.</summary>

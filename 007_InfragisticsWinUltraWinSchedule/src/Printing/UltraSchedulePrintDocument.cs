@@ -191,7 +191,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// True to print a notes area listing the day's appointments beside a day.
+		/// True to print a notes area for the calendar's notes beside a day (the calendar holds no
+		/// notes here, so the area is printed blank).
 		/// </summary>
 		public bool IncludeCalendarInfoNotesArea
 		{
