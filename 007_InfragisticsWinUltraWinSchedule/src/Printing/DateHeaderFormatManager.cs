@@ -53,7 +53,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 			if ( startDate.Day == 1 && endDate == startDate.AddMonths( 1 ).AddDays( -1 ) )
 				return startDate.ToString( format.YearMonthPattern );
 
-			return string.Format( "{0} - {1}", startDate.ToString( format.MonthDayPattern ), endDate.ToString( format.LongDatePattern ) );
+			return string.Format( "{0} - {1} {2}", startDate.ToString( format.MonthDayPattern ), endDate.ToString( format.MonthDayPattern ), endDate.Year );
 		}
 	}
 }
