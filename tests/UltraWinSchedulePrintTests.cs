@@ -249,7 +249,9 @@ namespace Tests
 		public void CalendarDetails_EachDaysAppointments_DescriptionsContinue_NoActivityNoPage( )
 		{
 			Document document = Create( SchedulePrintStyle.CalendarDetails );
+			Assert.Equal( 1, Print( document ) );
 			document.CalendarDetailsBreakMode = CalendarDetailsBreakMode.Day;
+			document.Pages.Clear( );
 			Assert.Equal( 5, Print( document ) );
 			CalendarDetailItem[] monday = document.Pages[ 0 ].Details;
 			Assert.Equal( new[] { "Standup (Room 0)", "Lunch" }, monday.Select( i => i.AppointmentInfo ) );
@@ -344,13 +346,27 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SkippedPage_IsLaidOutSoTheNextSheetGoesOn( )
+		public void SkippedPageIsLaidOutSoTheNextSheetGoesOn_ReprintedPageComesAgain( )
 		{
 			Document document = Create( SchedulePrintStyle.Daily );
+			bool reprinted = false;
 			document.PagePrinting += ( sender, e ) => e.Cancel = e.PageNumber == 2;
+			document.PagePrinted += ( sender, e ) => { e.ReprintPage = e.PageNumber == 3 && !reprinted; reprinted |= e.ReprintPage; };
 
-			Assert.Equal( 4, Print( document ) );
-			Assert.Equal( new[] { 0, 2, 3, 4 }.Select( i => Monday.AddDays( i ) ), document.Pages.Select( p => p.Start ) );
+			Assert.Equal( 5, Print( document ) );
+			Assert.Equal( new[] { 0, 2, 2, 3, 4 }.Select( i => Monday.AddDays( i ) ), document.Pages.Select( p => p.Start ) );
+		}
+
+		[Fact]
+		public void AppearanceChangedWhilePrinting_RebuildsTheFontsItAffects( )
+		{
+			Document document = Create( SchedulePrintStyle.Memo );
+			document.MemoBreakMode = MemoBreakMode.BreakAfterEachItem;
+			document.PagePrinting += ( sender, e ) => { if ( e.PageNumber == 2 ) document.MemoTitleAppearance.FontData.SizeInPoints = 24; };
+
+			Assert.Equal( 2, Print( document ) );
+			Assert.True( document.Pages[ 1 ].Memos[ 0 ].TitleHeight > document.Pages[ 0 ].Memos[ 0 ].TitleHeight + 10 );
+			Assert.Equal( document.Pages[ 0 ].Memos[ 0 ].SubjectHeight, document.Pages[ 1 ].Memos[ 0 ].SubjectHeight );
 		}
 	}
 }

@@ -579,12 +579,13 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// Ends a page: the print manager moves on and says whether another page follows.
+		/// Ends a page: after the handlers (which may ask for the page again) the print manager
+		/// moves on and says whether another page follows.
 		/// </summary>
 		protected override void OnPagePrinted( PagePrintedEventArgs e )
 		{
-			this.printManager.PrintPageEnd( e );
 			base.OnPagePrinted( e );
+			this.printManager.PrintPageEnd( e );
 		}
 
 		/// <summary>
