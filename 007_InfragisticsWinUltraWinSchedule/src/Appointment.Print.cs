@@ -1,3 +1,4 @@
+// Plain stand-in for the appointment's printed fields: location, description, multi-day and recurrence root.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -1,3 +1,4 @@
+// Plain stand-in for an appointment's recurrence: its pattern, and which dates it falls on.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -1,3 +1,4 @@
+// Plain stand-in for the calendar's collection of the appointments of some dates.
 using System;
 using System.Collections;
 

@@ -1,3 +1,4 @@
+// Plain stand-in for the print document's calendar details break modes.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -1,3 +1,4 @@
+// Plain stand-in for a day's appointments.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -1,3 +1,4 @@
+// Plain stand-in for a day of the week's visibility and name.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -1,3 +1,4 @@
+// Plain stand-in for a month of the calendar.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

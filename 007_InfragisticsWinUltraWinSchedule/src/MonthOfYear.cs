@@ -1,3 +1,4 @@
+// Plain stand-in for a month of the year's name.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -1,3 +1,4 @@
+// Plain stand-in for the calendar's months of the year.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -1,3 +1,4 @@
+// Plain stand-in for the views' owner display styles.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -1,3 +1,4 @@
+// Plain stand-in for the schedule components' property ids (the print document's appearances).
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -1,3 +1,4 @@
+// Plain stand-in for a recurrence's days of the week.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

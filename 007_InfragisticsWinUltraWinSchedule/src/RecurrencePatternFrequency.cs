@@ -1,3 +1,4 @@
+// Plain stand-in for a recurrence's frequencies.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

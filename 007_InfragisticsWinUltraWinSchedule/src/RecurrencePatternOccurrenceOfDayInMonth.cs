@@ -1,3 +1,4 @@
+// Plain stand-in for a relative recurrence's day in the month.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -1,3 +1,4 @@
+// Plain stand-in for the multi-month calendar's resize modes.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

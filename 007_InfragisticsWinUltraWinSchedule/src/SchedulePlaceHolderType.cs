@@ -1,3 +1,4 @@
+// Plain stand-in for the place holder types of a printed page.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -1,3 +1,4 @@
+// Plain stand-in for the print document's print ranges.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -1,3 +1,4 @@
+// Plain stand-in for the print document's tri-fold layout styles.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -1,3 +1,4 @@
+// Plain stand-in for the calendar's weeks, months, first day of the week and appointment queries.
 using System;
 using System.Collections;
 using System.Globalization;

@@ -1,3 +1,4 @@
+// Plain stand-in for the schedule views' owner blocks and displayed week dates.
 using System;
 using System.Collections;
 using System.Drawing;

@@ -1,3 +1,4 @@
+// Plain stand-in for the views' week display modes.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule

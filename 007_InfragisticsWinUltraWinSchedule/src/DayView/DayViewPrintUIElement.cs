@@ -1,3 +1,4 @@
+// Plain stand-in for the day view's printed layout.
 using System;
 using System.Collections;
 using System.Drawing;

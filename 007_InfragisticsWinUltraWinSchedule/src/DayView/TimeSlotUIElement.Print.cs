@@ -1,3 +1,4 @@
+// Plain stand-in for the time slot's color bar width.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule.DayView

@@ -1,3 +1,4 @@
+// Plain stand-in for a calendar details entry of a printed page.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule.Printing

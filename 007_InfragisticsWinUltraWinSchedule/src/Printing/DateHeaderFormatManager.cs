@@ -1,3 +1,4 @@
+// Plain stand-in for the printed date header's caption formats and month choice.
 using System;
 using System.Collections;
 using System.Globalization;

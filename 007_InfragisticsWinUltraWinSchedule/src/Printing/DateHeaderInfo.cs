@@ -1,3 +1,4 @@
+// Plain stand-in for a printed page's date header.
 using System;
 using System.Drawing;
 

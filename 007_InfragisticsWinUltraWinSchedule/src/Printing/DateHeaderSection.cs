@@ -1,3 +1,4 @@
+// Plain stand-in for the print styles a date header belongs to.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule.Printing

@@ -1,3 +1,4 @@
+// Plain stand-in for the fields of a printed memo item.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule.Printing

@@ -1,3 +1,4 @@
+// Plain stand-in for a printed page's notes area.
 using System;
 using System.Drawing;
 using Infragistics.Shared;

@@ -1,3 +1,4 @@
+// Plain stand-in for an appointment entry of a printed page.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule.Printing

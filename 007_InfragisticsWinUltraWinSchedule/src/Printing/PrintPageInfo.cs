@@ -1,3 +1,4 @@
+// Plain stand-in for the print job's page position.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule.Printing

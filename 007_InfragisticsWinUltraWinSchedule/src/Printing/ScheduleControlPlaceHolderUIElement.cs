@@ -1,3 +1,4 @@
+// Plain stand-in for the place holder of a schedule view on a printed page.
 using System;
 using System.Drawing;
 

@@ -1,3 +1,4 @@
+// Plain stand-in for the print control's page layout.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,3 +1,4 @@
+// Plain stand-in for the sections of a tri-fold page.
 using System;
 
 namespace Infragistics.Win.UltraWinSchedule.Printing

@@ -1,3 +1,4 @@
+// Plain stand-in for a day box of the week and month views.
 using System;
 using System.Drawing;
 

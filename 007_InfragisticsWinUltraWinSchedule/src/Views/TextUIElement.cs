@@ -1,3 +1,4 @@
+// Plain stand-in for a text element of the views and printed pages.
 using System;
 using System.Drawing;
 

@@ -1,3 +1,4 @@
+// Plain stand-in for the week and month views' root element.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
