@@ -1967,7 +1967,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 					{
 						// Steps back to the first day of the week when the current date is a later
 						// weekday. The loop below then moves forward past hidden weekdays.
-						startDate = date.AddDays( -Math.Abs(index - firstDayIndex) );
+						startDate = date.AddDays( -( ( index - firstDayIndex + 7 ) % 7 ) );
 					}
 					else
 					{
@@ -4742,7 +4742,15 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 					{
 						// Created from the printer's settings so measured text matches printed
 						// text.
+						try
+						{
 						this.measurementGraphics = ((System.Drawing.Printing.PrintDocument)this.printDocument).PrinterSettings.CreateMeasurementGraphics();
+						}
+						catch ( NotImplementedException )
+						{
+							// Mono has no printer measurement graphics: measure in the page's 1/100 inch
+							this.measurementGraphics = UltraSchedulePrintDocument.CreateMeasurementGraphics();
+						}
 					}
 					return this.measurementGraphics;
 				}
