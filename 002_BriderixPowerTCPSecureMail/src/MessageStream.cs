@@ -1,0 +1,165 @@
+namespace Briderix.PowerTCP.SecureMail
+{
+	using System;
+	using System.Collections.Generic;
+	using System.IO;
+	using System.Linq;
+	using System.Text;
+	using MimeKit;
+
+	/// <summary>
+	/// A MIME message, or a multipart nested in one, parsed by MimeKit: its header, the text
+	/// outside its boundaries, its in-line parts and its attachments.
+	/// </summary>
+	public class MessageStream
+	{
+		#region Member Variables
+		private MimeMessage message;
+		private MimeEntity entity;
+		private MessageParts parts = new MessageParts();
+		private List<AttachmentStream> attachments = new List<AttachmentStream>();
+		#endregion
+
+		/// <summary>
+		/// Reads a whole message from the stream.
+		/// </summary>
+		public MessageStream(Stream stream) : this(MimeMessage.Load(stream), null)
+		{
+		}
+
+		private MessageStream(MimeMessage message, MimeEntity entity)
+		{
+			this.message = message;
+			this.entity = entity ?? message.Body;
+
+			// A multipart hands on its children; any other body is the message's only part.
+			IEnumerable<MimeEntity> children = this.entity as Multipart ?? (IEnumerable<MimeEntity>)new[] { this.entity };
+			foreach (MimeEntity child in children)
+			{
+				MimePart part = child as MimePart;
+				if (child is Multipart)
+					this.parts.Complex.Add(new MessageStream(null, child));
+				else if (part != null && !part.IsAttachment)
+					this.parts.Simple.Add(new MessagePartStream(part));
+				else if (child != null)
+					this.attachments.Add(new MimeAttachmentStream(child));
+			}
+		}
+
+		#region Properties
+		/// <summary>The Subject of the message ("" for a nested part).</summary>
+		public string Subject
+		{
+			get { return this.message == null ? "" : this.message.Subject ?? ""; }
+		}
+
+		/// <summary>The decoded text: the first plain text part, else the first text part.</summary>
+		public string Text
+		{
+			get
+			{
+				List<TextPart> texts = TextParts(this.entity).ToList();
+				TextPart text = texts.FirstOrDefault(t => t.IsPlain) ?? texts.FirstOrDefault();
+				return text == null ? "" : text.Text;
+			}
+		}
+
+		/// <summary>The header of the message or of the nested part.</summary>
+		public string Header
+		{
+			get { return HeaderText(this.message != null ? this.message.Headers : this.entity.Headers); }
+		}
+
+		/// <summary>The text outside the MIME boundaries (preamble and epilogue).</summary>
+		public NonMimePart NonMime
+		{
+			get
+			{
+				Multipart multipart = this.entity as Multipart;
+				return new NonMimePart(multipart == null ? "" : multipart.Preamble + multipart.Epilogue);
+			}
+		}
+
+		/// <summary>The MIME boundary of a multipart ("" for a single part).</summary>
+		public string MimeBoundary
+		{
+			get { Multipart multipart = this.entity as Multipart; return multipart == null ? "" : multipart.Boundary; }
+		}
+
+		/// <summary>The in-line parts, simple and complex.</summary>
+		public MessageParts Parts
+		{
+			get { return this.parts; }
+		}
+
+		/// <summary>The parts sent as attachments.</summary>
+		public List<AttachmentStream> Attachments
+		{
+			get { return this.attachments; }
+		}
+		#endregion
+
+		/// <summary>
+		/// Writes the encoded message (or nested part) to the stream.
+		/// </summary>
+		public void Store(Stream stream)
+		{
+			if (this.message != null)
+				this.message.WriteTo(stream);
+			else
+				this.entity.WriteTo(stream);
+		}
+
+		/// <summary>
+		/// The encoded message, as sent or received.
+		/// </summary>
+		public override string ToString()
+		{
+			MemoryStream stream = new MemoryStream();
+			Store(stream);
+			return Encoding.UTF8.GetString(stream.ToArray());
+		}
+
+		internal static string HeaderText(HeaderList headers)
+		{
+			MemoryStream stream = new MemoryStream();
+			headers.WriteTo(stream);
+			return Encoding.UTF8.GetString(stream.ToArray());
+		}
+
+		private static IEnumerable<TextPart> TextParts(MimeEntity entity)
+		{
+			Multipart multipart = entity as Multipart;
+			if (multipart != null)
+				return multipart.SelectMany(TextParts);
+			TextPart text = entity as TextPart;
+			return text != null && !text.IsAttachment ? new[] { text } : new TextPart[0];
+		}
+	}
+
+	/// <summary>
+	/// The in-line parts of a message: single parts and nested multiparts.
+	/// </summary>
+	public class MessageParts
+	{
+		/// <summary>Single (leaf) parts.</summary>
+		public readonly List<MessagePartStream> Simple = new List<MessagePartStream>();
+
+		/// <summary>Nested multiparts.</summary>
+		public readonly List<MessageStream> Complex = new List<MessageStream>();
+	}
+
+	/// <summary>
+	/// Text that stands outside any MIME boundary.
+	/// </summary>
+	public class NonMimePart
+	{
+		/// <summary>The text itself.</summary>
+		public readonly string Text;
+
+		internal NonMimePart(string text)
+		{
+			this.Text = text;
+		}
+	}
+}
