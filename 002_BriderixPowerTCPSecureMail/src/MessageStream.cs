@@ -14,6 +14,8 @@ namespace Briderix.PowerTCP.SecureMail
 	public class MessageStream
 	{
 		#region Member Variables
+		// Messages are written as mail servers send them, with CRLF line ends.
+		internal static readonly FormatOptions Format = FormatOptions.Default.Clone();
 		private MimeMessage message;
 		private MimeEntity entity;
 		private MessageParts parts = new MessageParts();
@@ -25,6 +27,11 @@ namespace Briderix.PowerTCP.SecureMail
 		/// </summary>
 		public MessageStream(Stream stream) : this(MimeMessage.Load(stream), null)
 		{
+		}
+
+		static MessageStream()
+		{
+			Format.NewLineFormat = NewLineFormat.Dos;
 		}
 
 		private MessageStream(MimeMessage message, MimeEntity entity)
@@ -105,9 +112,9 @@ namespace Briderix.PowerTCP.SecureMail
 		public void Store(Stream stream)
 		{
 			if (this.message != null)
-				this.message.WriteTo(stream);
+				this.message.WriteTo(Format, stream);
 			else
-				this.entity.WriteTo(stream);
+				this.entity.WriteTo(Format, stream);
 		}
 
 		/// <summary>
@@ -123,7 +130,7 @@ namespace Briderix.PowerTCP.SecureMail
 		internal static string HeaderText(HeaderList headers)
 		{
 			MemoryStream stream = new MemoryStream();
-			headers.WriteTo(stream);
+			headers.WriteTo(Format, stream);
 			return Encoding.UTF8.GetString(stream.ToArray());
 		}
 
