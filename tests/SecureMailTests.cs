@@ -67,7 +67,7 @@ Decoded MIME Message - ""Quarterly figures""
 				var root = tree.Nodes[1];
 				Assert.Equal( Eml, Select( form, tree.Nodes[0], "As Sent/Received by Email Servers..." ) );
 				Assert.Equal( "Hello Bob", Select( form, root, "Message Text..." ) );
-				Assert.Contains( "Subject: Quarterly figures", Select( form, root.Nodes[0], "Mail Headers..." ) );
+				Assert.Equal( Eml.Substring( 0, Eml.IndexOf( "\r\n\r\n" ) + 2 ), Select( form, root.Nodes[0], "Mail Headers..." ) );
 				Assert.Contains( "This is a multi-part message", Select( form, root.Nodes[1], "Non-MIME Text Appears Outside MIME Boundaries..." ) );
 				Assert.Equal( "", Select( form, root.Nodes[2], "Collection of Simple Parts..." ) );
 				Assert.Equal( "Hello Bob", Select( form, root.Nodes[2].Nodes[0].Nodes[1], "Contents of the Part..." ) );

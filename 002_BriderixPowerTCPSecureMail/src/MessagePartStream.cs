@@ -1,7 +1,5 @@
 namespace Briderix.PowerTCP.SecureMail
 {
-	using System.IO;
-	using System.Text;
 	using MimeKit;
 
 	/// <summary>
@@ -25,7 +23,7 @@ namespace Briderix.PowerTCP.SecureMail
 		/// <summary>The header of the part.</summary>
 		public string Header
 		{
-			get { return MessageStream.HeaderText(this.part.Headers); }
+			get { return MessageStream.HeaderOf(MessageStream.Encode(stream => this.part.WriteTo(MessageStream.Format, stream))); }
 		}
 
 		/// <summary>
@@ -36,9 +34,7 @@ namespace Briderix.PowerTCP.SecureMail
 			TextPart text = this.part as TextPart;
 			if (text != null)
 				return text.Text;
-			MemoryStream stream = new MemoryStream();
-			this.part.Content.WriteTo(stream);
-			return Encoding.ASCII.GetString(stream.ToArray());
+			return MessageStream.Encode(stream => this.part.Content.WriteTo(stream));
 		}
 	}
 }

@@ -71,10 +71,10 @@ namespace Briderix.PowerTCP.SecureMail
 			}
 		}
 
-		/// <summary>The header of the message or of the nested part.</summary>
+		/// <summary>The header of the message (its body's Content-* fields included) or of the nested part.</summary>
 		public string Header
 		{
-			get { return HeaderText(this.message != null ? this.message.Headers : this.entity.Headers); }
+			get { return HeaderOf(ToString()); }
 		}
 
 		/// <summary>The text outside the MIME boundaries (preamble and epilogue).</summary>
@@ -122,16 +122,21 @@ namespace Briderix.PowerTCP.SecureMail
 		/// </summary>
 		public override string ToString()
 		{
+			return Encode(Store);
+		}
+
+		internal static string Encode(Action<Stream> write)
+		{
 			MemoryStream stream = new MemoryStream();
-			Store(stream);
+			write(stream);
 			return Encoding.UTF8.GetString(stream.ToArray());
 		}
 
-		internal static string HeaderText(HeaderList headers)
+		/// <summary>The header of an encoded entity: the lines before the first empty one.</summary>
+		internal static string HeaderOf(string encoded)
 		{
-			MemoryStream stream = new MemoryStream();
-			headers.WriteTo(Format, stream);
-			return Encoding.UTF8.GetString(stream.ToArray());
+			int end = encoded.IndexOf("\r\n\r\n");
+			return end < 0 ? encoded : encoded.Substring(0, end + 2);
 		}
 
 		private static IEnumerable<TextPart> TextParts(MimeEntity entity)
