@@ -18,17 +18,18 @@ namespace Examples
 			var engineReport = new ReportObject( );
 			var engineSection = new SectionObject( );
 			Report report = engineReport;
+			IReportEvent_Event reportEvents = (IReportEvent_Event)report;
 			ISectionEvent_Event section = engineSection;
 
-			report.FieldMapping += ( ref object reportFields, object databaseFields, ref bool useDefault ) =>
+			reportEvents.FieldMapping += ( ref object reportFields, object databaseFields, ref bool useDefault ) =>
 			{
 				reportFields = ( (string[])reportFields ).Zip( (string[])databaseFields, ( r, d ) => r + " <- " + d ).ToArray( );
 				useDefault = false;
 			};
 			IReportEvent_BeforeFormatPageEventHandler before = page => Console.WriteLine( "BeforeFormatPage " + page );
-			report.BeforeFormatPage += before;
-			report.AfterFormatPage += page => Console.WriteLine( "AfterFormatPage " + page );
-			report.NoData += ( ref bool cancel ) => cancel = true;
+			reportEvents.BeforeFormatPage += before;
+			reportEvents.AfterFormatPage += page => Console.WriteLine( "AfterFormatPage " + page );
+			reportEvents.NoData += ( ref bool cancel ) => cancel = true;
 			section.Format += info => Console.WriteLine( "  Format: " + info );
 
 			object fields = new[] { "{Orders.Id}", "{Orders.Amount}" };
@@ -40,7 +41,7 @@ namespace Examples
 			{
 				if ( page == 3 )
 				{
-					report.BeforeFormatPage -= before;
+					reportEvents.BeforeFormatPage -= before;
 					Console.WriteLine( "(BeforeFormatPage handler removed)" );
 				}
 				engineReport.RaiseBeforeFormatPage( page );

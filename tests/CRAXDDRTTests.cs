@@ -15,7 +15,7 @@ namespace Tests
 		public void PageHandlersGetEachFormattedPageNumber( )
 		{
 			var engine = new ReportObject( );
-			Report report = engine;
+			IReportEvent_Event report = engine;
 			var pages = new List<string>( );
 			report.BeforeFormatPage += page => pages.Add( "before " + page );
 			report.AfterFormatPage += page => pages.Add( "after " + page );
@@ -33,7 +33,7 @@ namespace Tests
 		public void NoDataReturnsTheHandlersCancelOrElseTheEnginesValue( )
 		{
 			var engine = new ReportObject( );
-			Report report = engine;
+			IReportEvent_Event report = engine;
 			report.AfterFormatPage += page => { };
 			bool cancel = true;
 			engine.RaiseNoData( ref cancel );
@@ -48,7 +48,7 @@ namespace Tests
 		public void FieldMappingHandsTheHandlersFieldsAndChoiceToTheEngine( )
 		{
 			var engine = new ReportObject( );
-			Report report = engine;
+			IReportEvent_Event report = engine;
 			object databaseFields = new[] { "OrderID" };
 			object seen = null;
 			report.FieldMapping += ( ref object reportFields, object dbFields, ref bool useDefault ) =>
@@ -85,7 +85,7 @@ namespace Tests
 		public void RemovingAHandlerDisconnectsOneOfItsSinksOnly( )
 		{
 			var engine = new ReportObject( );
-			Report report = engine;
+			IReportEvent_Event report = engine;
 			int removed = 0, kept = 0;
 			IReportEvent_AfterFormatPageEventHandler handler = page => removed++;
 			report.AfterFormatPage += handler;

@@ -113,11 +113,11 @@ namespace CRAXDDRT
 	#region Types used in signatures
 
 	/// <summary>
-	/// A report, as OpenReport and NewReport hand it out. Its events reach the caller through
-	/// IReportEvent_Event, as for every COM object that sources IReportEvent.
+	/// A report, as OpenReport and NewReport hand it out. A caller reaches its events by casting it
+	/// to IReportEvent_Event, as for every COM object that sources IReportEvent.
 	/// </summary>
 	[ComImport, Guid("2C498DAF-06F1-432C-8A1E-147CCF5828A6")]
-	public interface Report : IReportEvent_Event { }
+	public interface Report { }
 
 	[ComImport, Guid("7354E103-4B26-42C1-82DB-068D964A8041")]
 	public interface IReportObject { }

@@ -4,7 +4,7 @@ using CRAXDDRT;
 
 namespace ReportEngine
 {
-	public sealed class ReportObject : EngineObject<IReportEvent, IReportEvent_Event>, Report
+	public sealed class ReportObject : EngineObject<IReportEvent, IReportEvent_Event>, Report, IReportEvent_Event
 	{
 		#region Events
 
