@@ -101,17 +101,14 @@ namespace CRAXDDRT
 		/// </summary>
 		protected TSink Advise(TSink sink)
 		{
-			lock (this)
+			if (this.m_ConnectionPoint == null)
 			{
-				if (this.m_ConnectionPoint == null)
-				{
-					Guid iid = typeof(TSource).GUID;
-					this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
-				}
-				this.m_ConnectionPoint.Advise(sink, out this.Cookie(sink));
-				this.m_aEventSinkHelpers.Add(sink);
-				return sink;
+				Guid iid = typeof(TSource).GUID;
+				this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
 			}
+			this.m_ConnectionPoint.Advise(sink, out this.Cookie(sink));
+			this.m_aEventSinkHelpers.Add(sink);
+			return sink;
 		}
 
 		/// <summary>
@@ -120,15 +117,12 @@ namespace CRAXDDRT
 		/// </summary>
 		protected void Unadvise(Func<TSink, Delegate> handlerOf, Action<TSink> clear, Delegate handler)
 		{
-			lock (this)
+			TSink sink = this.m_aEventSinkHelpers.Find(s => handler != null && handler.Equals(handlerOf(s)));
+			if (sink != null)
 			{
-				TSink sink = this.m_aEventSinkHelpers.Find(s => handler != null && handler.Equals(handlerOf(s)));
-				if (sink != null)
-				{
-					clear(sink);
-					this.m_aEventSinkHelpers.Remove(sink);
-					this.m_ConnectionPoint.Unadvise(this.Cookie(sink));
-				}
+				clear(sink);
+				this.m_aEventSinkHelpers.Remove(sink);
+				this.m_ConnectionPoint.Unadvise(this.Cookie(sink));
 			}
 		}
 	}

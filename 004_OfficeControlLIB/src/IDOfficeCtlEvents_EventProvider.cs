@@ -135,18 +135,15 @@ namespace OfficeControlLIB
 		/// </summary>
 		private void Add( Action<IDOfficeCtlEvents_SinkHelper> setHandler )
 		{
-			lock ( this )
+			if ( this.m_ConnectionPoint == null )
 			{
-				if ( this.m_ConnectionPoint == null )
-				{
-					Guid riid = typeof( IDOfficeCtlEvents ).GUID;
-					this.m_ConnectionPointContainer.FindConnectionPoint( ref riid, out this.m_ConnectionPoint );
-				}
-				IDOfficeCtlEvents_SinkHelper sink = new IDOfficeCtlEvents_SinkHelper( );
-				this.m_ConnectionPoint.Advise( sink, out sink.m_dwCookie );
-				setHandler( sink );
-				this.m_aEventSinkHelpers.Add( sink );
+				Guid riid = typeof( IDOfficeCtlEvents ).GUID;
+				this.m_ConnectionPointContainer.FindConnectionPoint( ref riid, out this.m_ConnectionPoint );
 			}
+			IDOfficeCtlEvents_SinkHelper sink = new IDOfficeCtlEvents_SinkHelper( );
+			this.m_ConnectionPoint.Advise( sink, out sink.m_dwCookie );
+			setHandler( sink );
+			this.m_aEventSinkHelpers.Add( sink );
 		}
 
 		/// <summary>
@@ -154,17 +151,14 @@ namespace OfficeControlLIB
 		/// </summary>
 		private void Remove( Delegate handler, Func<IDOfficeCtlEvents_SinkHelper, Delegate> getHandler, Action<IDOfficeCtlEvents_SinkHelper> clearHandler )
 		{
-			lock ( this )
+			IDOfficeCtlEvents_SinkHelper sink = this.m_aEventSinkHelpers.Find( s => handler != null && handler.Equals( getHandler( s ) ) );
+			if ( sink == null )
 			{
-				IDOfficeCtlEvents_SinkHelper sink = this.m_aEventSinkHelpers.Find( s => handler != null && handler.Equals( getHandler( s ) ) );
-				if ( sink == null )
-				{
-					return;
-				}
-				clearHandler( sink );
-				this.m_ConnectionPoint.Unadvise( sink.m_dwCookie );
-				this.m_aEventSinkHelpers.Remove( sink );
+				return;
 			}
+			clearHandler( sink );
+			this.m_ConnectionPoint.Unadvise( sink.m_dwCookie );
+			this.m_aEventSinkHelpers.Remove( sink );
 		}
 		#endregion
 	}
