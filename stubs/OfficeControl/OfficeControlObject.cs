@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using OfficeControlLIB;
@@ -225,7 +224,7 @@ namespace OfficeControl
 				if ( this.events == null )
 				{
 					ComEventInterfaceAttribute attribute = (ComEventInterfaceAttribute)Attribute.GetCustomAttribute( typeof( IDOfficeCtlEvents_Event ), typeof( ComEventInterfaceAttribute ) );
-					this.events = (IDOfficeCtlEvents_Event)Activator.CreateInstance( attribute.EventProvider, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { this }, null );
+					this.events = (IDOfficeCtlEvents_Event)Activator.CreateInstance( attribute.EventProvider, this );
 				}
 				return this.events;
 			}
