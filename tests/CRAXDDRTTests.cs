@@ -17,8 +17,8 @@ namespace Tests
 			var engine = new ReportObject( );
 			IReportEvent_Event report = engine;
 			var pages = new List<string>( );
-			report.BeforeFormatPage += page => pages.Add( "before " + page );
 			report.AfterFormatPage += page => pages.Add( "after " + page );
+			report.BeforeFormatPage += page => pages.Add( "before " + page );
 
 			for ( int page = 1; page <= 2; page++ )
 			{
