@@ -12,7 +12,6 @@ namespace AxOfficeControlLIB
 	public class AxOfficeControl : AxHost
 	{
 		#region Members
-		private AxOfficeControlEventMulticaster eventMulticaster;
 		private AxHost.ConnectionPointCookie cookie;
 		#endregion
 
@@ -50,8 +49,7 @@ namespace AxOfficeControlLIB
 		/// </summary>
 		protected override void CreateSink( )
 		{
-			this.eventMulticaster = new AxOfficeControlEventMulticaster( this );
-			this.cookie = new AxHost.ConnectionPointCookie( this.GetOcx( ), this.eventMulticaster, typeof( IDOfficeCtlEvents ) );
+			this.cookie = new AxHost.ConnectionPointCookie( this.GetOcx( ), new AxOfficeControlEventMulticaster( this ), typeof( IDOfficeCtlEvents ) );
 		}
 
 		protected override void DetachSink( )
