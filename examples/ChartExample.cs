@@ -24,7 +24,7 @@ namespace Examples
 		{
 			string png = args.Length > 0 ? args[0] : "/tmp/chart-legend.png";
 			IChartData data = new ChartDataArray(
-				new double[,] { { 120, 80 }, { 95, 60 }, { 70, 75 }, { 40, 30 }, { 12, 9 }, { 8, 6 }, { 5, 4 }, { 3, 2 } },
+				new double[,] { { 120, 40 }, { 95, 25 }, { 70, 15 }, { 40, 10 }, { 12, 4 }, { 8, 3 }, { 5, 2 }, { 3, 1 } },
 				new string[] { "North", "South", "East", "West", "Central", "Islands", "Overseas", "Online" },
 				new string[] { "2025", "2026" } );
 			SimpleColorModel colors = new SimpleColorModel(
@@ -38,7 +38,7 @@ namespace Examples
 			ChartCore pie = new ChartCore( null ) { ChartType = ChartType.Pie, Data = data, ColorModel = colors };
 			pie.PieChart.ColumnIndex = 1;
 			pie.PieChart.OthersCategoryPercent = 5;
-			pie.Legend.FormatString = "<ITEM_LABEL> <PERCENT_VALUE:0.0>%";
+			pie.Legend.FormatString = "<ITEM_LABEL> <PERCENT_VALUE>%";
 			SceneGraph pieScene = FillLegend( pie, new Rectangle( 300, 100, 190, 130 ) );
 
 			using ( Bitmap bitmap = new Bitmap( 500, 240 ) )

@@ -82,10 +82,14 @@ namespace Tests
 			float line = Platform.GetStringSizePixels( "Test String", font ).Height;
 			int twoRows = 2 * (int)( line * 1.5f ) + 10;
 
-			List<Box> boxes = Boxes( Fill( Core( ChartType.Column, true ), new Rectangle( 0, 0, 400, twoRows ) ) );
+			// Labels wider than 100 pixels count as 100: the next column starts after the box, that
+			// width, 5 pixels and a gap of two boxes.
+			ChartCore wide = Core( ChartType.Column, true );
+			wide.Legend.FormatString = "<ITEM_LABEL>, a label far wider than a hundred pixels";
+			List<Box> boxes = Boxes( Fill( wide, new Rectangle( 0, 0, 400, twoRows ) ) );
 			Assert.Equal( 4, boxes.Count );
 			Assert.Equal( boxes[0].rect.Y, boxes[2].rect.Y );
-			Assert.True( boxes[2].rect.X > boxes[1].rect.X );
+			Assert.Equal( boxes[1].rect.X + 3 * boxes[1].rect.Width + 105, boxes[2].rect.X );
 
 			// A narrow legend at the right of the chart: the second column would pass its right edge.
 			Rectangle narrow = new Rectangle( 400, 0, 90, twoRows );
@@ -113,7 +117,7 @@ namespace Tests
 			ChartCore core = Core( type, true, data );
 			core.PieChart.ColumnIndex = column;
 			core.PieChart.OthersCategoryPercent = others;
-			core.Legend.FormatString = "<ITEM_LABEL> <PERCENT_VALUE:0>";
+			core.Legend.FormatString = "<ITEM_LABEL> <PERCENT_VALUE>";
 			return core;
 		}
 
@@ -143,25 +147,6 @@ namespace Tests
 
 			// Demo data always shows its pie column.
 			Assert.Equal( "Item A 40", Labels( Fill( Pie( ChartType.Pie, 0, 2, new ChartDemoData( ) ), Big ) )[0] );
-		}
-
-		[Fact]
-		public void FormatKeywordsTakeFormatsAndUnknownOrUnsetOnesStay( )
-		{
-			ChartCore.Environment.Clear( );
-			ChartCore.Environment["ITEM_LABEL"] = "North";
-			ChartCore.Environment["PERCENT_VALUE"] = 12.345;
-			Assert.Equal( "North 12.3 <ITEM_NUMBER> <SERIES_LABEL>", LabelFormatter.replaceKeywords( "<ITEM_LABEL> <PERCENT_VALUE:0.0> <ITEM_NUMBER> <SERIES_LABEL>" ) );
-		}
-
-		[Fact]
-		public void AverageWidthCountsEachStringUpToTheCap( )
-		{
-			Font font = new Font( FontFamily.GenericSansSerif, 8 );
-			int wide = Platform.GetStringArrayAverageSizePixels( new[] { new string( 'W', 40 ) }, font, 1000 );
-			Assert.True( wide > 100 );
-			Assert.Equal( 20, Platform.GetStringArrayAverageSizePixels( new[] { new string( 'W', 40 ), new string( 'W', 40 ) }, font, 20 ) );
-			Assert.Equal( 0, Platform.GetStringArrayAverageSizePixels( new string[0], font, 20 ) );
 		}
 	}
 }

@@ -9,10 +9,9 @@ namespace Infragistics.UltraChart.Core.Util
 	public static class LabelFormatter
 	{
 		/// <summary>
-		/// A keyword: &lt;ITEM_LABEL&gt;, &lt;ITEM_NUMBER&gt; or &lt;PERCENT_VALUE&gt;, with an
-		/// optional .NET format after a colon, such as &lt;PERCENT_VALUE:0.0&gt;.
+		/// A keyword: &lt;ITEM_LABEL&gt;, &lt;ITEM_NUMBER&gt; or &lt;PERCENT_VALUE&gt;.
 		/// </summary>
-		private static readonly Regex keyword = new Regex("<(ITEM_LABEL|ITEM_NUMBER|PERCENT_VALUE)(?::([^>]*))?>");
+		private static readonly Regex keyword = new Regex("<(ITEM_LABEL|ITEM_NUMBER|PERCENT_VALUE)>");
 
 		/// <summary>
 		/// Replaces each keyword in the format string with its value in the environment. A keyword
@@ -23,13 +22,7 @@ namespace Infragistics.UltraChart.Core.Util
 			return keyword.Replace(format, match =>
 			{
 				object value = ChartCore.Environment[match.Groups[1].Value];
-				if (value == null)
-					return match.Value;
-
-				IFormattable formattable = value as IFormattable;
-				return match.Groups[2].Success && formattable != null
-					? formattable.ToString(match.Groups[2].Value, null)
-					: value.ToString();
+				return value == null ? match.Value : value.ToString();
 			});
 		}
 	}
