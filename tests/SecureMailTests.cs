@@ -283,12 +283,14 @@ Decoded MIME Message - ""Quarterly figures""
 
 		/// <summary>
 		/// Answers each modal window (dialog or message box) from a timer, as a user would, so that
-		/// ShowDialog returns; when an answer fails, every modal window is closed and the failure kept.
+		/// ShowDialog returns; when an answer fails, or leaves its window open for ten ticks, every
+		/// modal window is closed and the failure kept.
 		/// </summary>
 		private sealed class User : IDisposable
 		{
 			private readonly Timer timer = new Timer { Interval = 200 };
 			private readonly List<Form> answered = new List<Form>( );
+			private readonly Dictionary<Form, int> ticksOpenAfterAnswer = new Dictionary<Form, int>( );
 			private Exception failure;
 
 			public User( Action<Form> answer )
@@ -307,8 +309,11 @@ Decoded MIME Message - ""Quarterly figures""
 							{
 								try { answer( dialog ); }
 								catch ( Exception ex ) { this.failure = ex; }
+								this.ticksOpenAfterAnswer[dialog] = 0;
 							} ) );
 						}
+						else if ( this.ticksOpenAfterAnswer.ContainsKey( dialog ) && ++this.ticksOpenAfterAnswer[dialog] == 10 )
+							this.failure = new InvalidOperationException( "\"" + dialog.Text + "\" stayed open after its answer" );
 					}
 				};
 				this.timer.Start( );

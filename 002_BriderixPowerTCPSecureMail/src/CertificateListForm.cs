@@ -42,13 +42,10 @@ namespace Briderix.PowerTCP.SecureMail
 			this.lstCertificates.Name = "lstCertificates";
 			this.lstCertificates.Size = new Size(376, 160);
 			this.lstCertificates.TabIndex = 0;
-			this.lstCertificates.SelectedIndexChanged += new EventHandler(this.lstCertificates_SelectedIndexChanged);
-			this.lstCertificates.DoubleClick += new EventHandler(this.cmdOK_Click);
 			// 
 			// cmdOK
 			// 
 			this.cmdOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-			this.cmdOK.Enabled = false;
 			this.cmdOK.Location = new Point(208, 176);
 			this.cmdOK.Name = "cmdOK";
 			this.cmdOK.Size = new Size(80, 24);
@@ -89,13 +86,9 @@ namespace Briderix.PowerTCP.SecureMail
 			get { return this.lstCertificates.SelectedItem as Certificate; }
 		}
 
-		private void lstCertificates_SelectedIndexChanged(object sender, EventArgs e)
-		{
-			this.cmdOK.Enabled = this.lstCertificates.SelectedIndex >= 0;
-		}
-
 		private void cmdOK_Click(object sender, EventArgs e)
 		{
+			// The caller reads the chosen certificate's name, so OK needs one.
 			if (this.SelectedCertificate != null)
 				this.DialogResult = DialogResult.OK;
 		}
