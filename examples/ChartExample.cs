@@ -13,7 +13,7 @@ namespace Examples
 {
 	/// <summary>
 	/// Part 006: lays out the discrete color legends of a column chart and of a pie chart of the same
-	/// data, prints each primitive of their scenes and draws them to a PNG:
+	/// data (filtered to one column), prints each primitive of their scenes and draws them to a PNG:
 	/// <c>Examples.exe chart [png path]</c> (default /tmp/chart-legend.png).
 	/// </summary>
 	internal static class ChartExample
@@ -35,7 +35,8 @@ namespace Examples
 			column.Legend.FormatString = "<ITEM_NUMBER>. <ITEM_LABEL>";
 			SceneGraph columnScene = FillLegend( column, new Rectangle( 300, 10, 190, 70 ) );
 
-			ChartCore pie = new ChartCore( null ) { ChartType = ChartType.Pie, Data = data, ColorModel = colors };
+			// The pie's data is filtered down to the 2026 column; the pie names that column of the raw data.
+			ChartCore pie = new ChartCore( null ) { ChartType = ChartType.Pie, Data = new ChartDataFilter( data, 1 ), ColorModel = colors };
 			pie.PieChart.ColumnIndex = 1;
 			pie.PieChart.OthersCategoryPercent = 5;
 			pie.Legend.FormatString = "<ITEM_LABEL> <PERCENT_VALUE>%";
