@@ -1,13 +1,12 @@
-// Stand-in for the shared library's Utils class: the serialization helpers the parts call. Values
-// are written to and read from a SerializationInfo; a value that can't be serialized itself is
-// written as its invariant text (Serialization.ConvertedObject) or left out.
+// Stand-in for the shared library's Utils class: the serialization helpers the parts call, in the
+// Infragistics.Shared.Serialization namespace the data row imports. Values are written to and read
+// from a SerializationInfo; a value that can't be serialized is left out.
 using System;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using Infragistics.Shared.Serialization;
 
-namespace Infragistics.Shared
+namespace Infragistics.Shared.Serialization
 {
 	/// <summary>
 	/// Helper methods shared by the components.
@@ -41,24 +40,13 @@ namespace Infragistics.Shared
 		#region SerializeObjectProperty
 
 		/// <summary>
-		/// Adds a value of any type to the info under the name. A value that can't be serialized is
-		/// written as its invariant text when its type converter can read that text back, else it
-		/// is left out; null is left out.
+		/// Adds a value of any type to the info under the name; null and a value that can't be
+		/// serialized are left out.
 		/// </summary>
 		public static void SerializeObjectProperty( SerializationInfo info, string name, object value )
 		{
-			if ( value == null )
-				return;
-
 			if ( Utils.IsSafelySerializable( value ) )
 				info.AddValue( name, value );
-			else
-			{
-				ConvertedObject converted = ConvertedObject.Create( value );
-
-				if ( converted != null )
-					info.AddValue( name, converted );
-			}
 		}
 
 		#endregion // SerializeObjectProperty
@@ -82,9 +70,7 @@ namespace Infragistics.Shared
 		/// </summary>
 		public static object DeserializeObjectProperty( SerializationEntry entry )
 		{
-			ConvertedObject converted = entry.Value as ConvertedObject;
-
-			return converted != null ? converted.GetObject( ) : entry.Value;
+			return entry.Value;
 		}
 
 		#endregion // DeserializeObjectProperty
