@@ -1,6 +1,6 @@
 // Stand-in for the shared library's UltraLicenseBaseAttribute: the base of a component's licence
-// attribute, holding the component's name and naming the products it is licensed with. Nothing
-// here checks a licence.
+// attribute, naming the products the component is licensed with. Nothing here checks a licence,
+// and nothing in this build reads the component's name.
 using System;
 
 namespace Infragistics.Shared
@@ -11,22 +11,11 @@ namespace Infragistics.Shared
 	[AttributeUsage(AttributeTargets.Class)]
 	public abstract class UltraLicenseBaseAttribute : Attribute
 	{
-		private string componentName;
-
 		/// <summary>
 		/// Initializes the attribute with the name of the component it is applied to.
 		/// </summary>
 		protected UltraLicenseBaseAttribute( string componentName )
 		{
-			this.componentName = componentName;
-		}
-
-		/// <summary>
-		/// Gets the name of the licensed component.
-		/// </summary>
-		public string ComponentName
-		{
-			get { return this.componentName; }
 		}
 
 		/// <summary>
