@@ -161,7 +161,6 @@ namespace Tests
 			( (IList)ds.Rows ).RemoveAt( 0 );
 			Assert.Empty( ds.Rows );
 			Assert.Equal( new[ ] { "adding", "init 0", "ItemAdded 0", "added 0", "adding", "deleting 0", "deleting 0", "ItemDeleted 0", "deleted -1" }, log );
-			Assert.Throws<ArgumentException>( ( ) => ( (IList)CreateDataSource( ).Rows ).Add( row ) );
 		}
 
 		[Fact]

@@ -61,12 +61,11 @@ namespace Infragistics.Win.UltraWinDataSource
 		}
 
 		/// <summary>
-		/// Gets or sets the type of the column's values; values set into cells are converted to it.
+		/// Gets the type of the column's values; values set into cells are converted to it.
 		/// </summary>
 		public Type DataType
 		{
 			get { return this.dataType; }
-			set { this.dataType = value; }
 		}
 
 		/// <summary>

@@ -39,9 +39,6 @@ namespace Infragistics.Win.UltraWinDataSource
 
 		internal T AddItem( T item )
 		{
-			if ( this[ this.GetKey( item ) ] != null )
-				throw new ArgumentException( "An item with the key '" + this.GetKey( item ) + "' exists already.", "key" );
-
 			this.InnerList.Add( item );
 			return item;
 		}

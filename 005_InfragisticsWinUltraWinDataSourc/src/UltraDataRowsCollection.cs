@@ -429,14 +429,9 @@ namespace Infragistics.Win.UltraWinDataSource
 
 		int IList.Add( object value )
 		{
-			UltraDataRow row = (UltraDataRow)value;
-
-			// Only a row built by its public constructors or deserialized, and so in no collection
-			// yet, can be added.
-			if ( row.ParentCollection != null )
-				throw new ArgumentException( "The row belongs to a rows collection already.", "value" );
-
-			return this.AddRow( row ) ? this.rows.Count - 1 : -1;
+			// A row built by its public constructors or deserialized takes its cells and child rows
+			// when it is added.
+			return this.AddRow( (UltraDataRow)value ) ? this.rows.Count - 1 : -1;
 		}
 
 		bool IList.Contains( object value )
