@@ -408,12 +408,7 @@ namespace Infragistics.Win.UltraWinDataSource
 			if ( storage.childRows != null && childBand.Index < storage.childRows.Length )
 				childRows = storage.childRows[ childBand.Index ];
 
-			if ( childRows != null )
-			{
-				// A row moved in from another data source's rows takes this one's band.
-				childRows.band = childBand;
-			}
-			else if ( allocateIfNecessary )
+			if ( childRows == null && allocateIfNecessary )
 			{
 				storage.childRows = Grow( storage.childRows, childBand.Index + 1 );
 				storage.childRows[ childBand.Index ] = childRows = new UltraDataRowsCollection( childBand, row );
