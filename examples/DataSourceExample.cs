@@ -80,7 +80,7 @@ namespace Examples
 			stream.Position = 0;
 			UltraDataRowsCollection saved = (UltraDataRowsCollection)new BinaryFormatter( ).Deserialize( stream );
 			UltraDataSource loaded = CreateDataSource( );
-			foreach ( UltraDataRow row in new System.Collections.ArrayList( saved ) )
+			foreach ( UltraDataRow row in saved )
 				( (System.Collections.IList)loaded.Rows ).Add( row );
 			Console.WriteLine( "{0} bytes saved; loaded {1} rows:", stream.Length, loaded.Rows.Count );
 			foreach ( UltraDataRow row in loaded.Rows )

@@ -204,7 +204,7 @@ namespace Tests
 			stream.Position = 0;
 			UltraDataRowsCollection saved = (UltraDataRowsCollection)new BinaryFormatter( ).Deserialize( stream );
 			UltraDataSource loaded = CreateDataSource( );
-			foreach ( UltraDataRow savedRow in new ArrayList( saved ) )
+			foreach ( UltraDataRow savedRow in saved )
 				( (IList)loaded.Rows ).Add( savedRow );
 
 			UltraDataRow back = loaded.Rows[ 0 ];
