@@ -136,13 +136,12 @@ namespace Infragistics.Win.UltraWinDataSource
 		}
 
 		/// <summary>
-		/// Removes all rows.
+		/// Removes all rows, each unless a RowDeleting handler cancels it.
 		/// </summary>
 		public void Clear( )
 		{
-			this.rows.Clear( );
-			this.lastAddedRow = null;
-			this.OnListChanged( ListChangedType.Reset, -1 );
+			for ( int i = this.Count - 1; i >= 0; i-- )
+				this.RemoveAt( i );
 		}
 
 		/// <summary>
