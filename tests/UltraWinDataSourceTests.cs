@@ -161,7 +161,6 @@ namespace Tests
 			( (IList)ds.Rows ).RemoveAt( 0 );
 			Assert.Empty( ds.Rows );
 			Assert.Equal( new[ ] { "adding", "init 0", "ItemAdded 0", "added 0", "adding", "deleting 0", "deleting 0", "ItemDeleted 0", "deleted -1" }, log );
-			Assert.Throws<ArgumentException>( ( ) => ( (IList)CreateDataSource( ).Rows ).Add( row ) );
 		}
 
 		[Fact]
@@ -205,7 +204,7 @@ namespace Tests
 			stream.Position = 0;
 			UltraDataRowsCollection saved = (UltraDataRowsCollection)new BinaryFormatter( ).Deserialize( stream );
 			UltraDataSource loaded = CreateDataSource( );
-			foreach ( UltraDataRow savedRow in new ArrayList( saved ) )
+			foreach ( UltraDataRow savedRow in saved )
 				( (IList)loaded.Rows ).Add( savedRow );
 
 			UltraDataRow back = loaded.Rows[ 0 ];

@@ -136,13 +136,12 @@ namespace Infragistics.Win.UltraWinDataSource
 		}
 
 		/// <summary>
-		/// Removes all rows.
+		/// Removes all rows, each unless a RowDeleting handler cancels it.
 		/// </summary>
 		public void Clear( )
 		{
-			this.rows.Clear( );
-			this.lastAddedRow = null;
-			this.OnListChanged( ListChangedType.Reset, -1 );
+			for ( int i = this.Count - 1; i >= 0; i-- )
+				this.RemoveAt( i );
 		}
 
 		/// <summary>
@@ -408,12 +407,7 @@ namespace Infragistics.Win.UltraWinDataSource
 			if ( storage.childRows != null && childBand.Index < storage.childRows.Length )
 				childRows = storage.childRows[ childBand.Index ];
 
-			if ( childRows != null )
-			{
-				// A row moved in from another data source's rows takes this one's band.
-				childRows.band = childBand;
-			}
-			else if ( allocateIfNecessary )
+			if ( childRows == null && allocateIfNecessary )
 			{
 				storage.childRows = Grow( storage.childRows, childBand.Index + 1 );
 				storage.childRows[ childBand.Index ] = childRows = new UltraDataRowsCollection( childBand, row );
@@ -429,14 +423,9 @@ namespace Infragistics.Win.UltraWinDataSource
 
 		int IList.Add( object value )
 		{
-			UltraDataRow row = (UltraDataRow)value;
-
-			// Only a row built by its public constructors or deserialized, and so in no collection
-			// yet, can be added.
-			if ( row.ParentCollection != null )
-				throw new ArgumentException( "The row belongs to a rows collection already.", "value" );
-
-			return this.AddRow( row ) ? this.rows.Count - 1 : -1;
+			// A row built by its public constructors or deserialized takes its cells and child rows
+			// when it is added.
+			return this.AddRow( (UltraDataRow)value ) ? this.rows.Count - 1 : -1;
 		}
 
 		bool IList.Contains( object value )
