@@ -85,7 +85,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public Week GetWeek( DateTime date )
 		{
 			int offset = ( (int)date.DayOfWeek - (int)this.FirstDayOfWeekResolved + 7 ) % 7;
-			return new Week( this, date.Date.AddDays( -offset ) );
+			return new Week( date.Date.AddDays( -offset ) );
 		}
 
 		/// <summary>

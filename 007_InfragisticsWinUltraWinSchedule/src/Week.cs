@@ -8,12 +8,10 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </summary>
 	public partial class Week
 	{
-		private readonly UltraCalendarInfo calendarInfo;
 		private readonly DateTime firstDate;
 
-		internal Week( UltraCalendarInfo calendarInfo, DateTime firstDate )
+		internal Week( DateTime firstDate )
 		{
-			this.calendarInfo = calendarInfo;
 			this.firstDate = firstDate.Date;
 		}
 
@@ -23,14 +21,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		public DateTime FirstDate
 		{
 			get { return this.firstDate; }
-		}
-
-		/// <summary>
-		/// The week's number in its year.
-		/// </summary>
-		public int WeekNumber
-		{
-			get { return this.calendarInfo.GetWeekNumberForDate( this.firstDate ); }
 		}
 	}
 }

@@ -19,12 +19,6 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 			this.section = section;
 		}
 
-		/// <summary>The print style the header belongs to.</summary>
-		internal DateHeaderSection Section
-		{
-			get { return this.section; }
-		}
-
 		/// <summary>The first date the header names.</summary>
 		internal DateTime StartDate { get; set; }
 

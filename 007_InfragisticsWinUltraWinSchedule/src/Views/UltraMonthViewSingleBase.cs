@@ -33,12 +33,6 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.element; }
 		}
 
-		/// <summary>The first date shown.</summary>
-		public DateTime FirstVisibleDate
-		{
-			get { return this.firstDate; }
-		}
-
 		/// <summary>The number of weeks shown.</summary>
 		public int VisibleWeeks
 		{
