@@ -3870,7 +3870,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 							return string.Format( "every {0} from {1:t} to {2:t}", arg, start, end );
 						
 						
-						if ( patternInterval == 1 && totalMinuteRecurrenceDuration > 1440 )
+						if ( totalMinuteRecurrenceDuration > 1440 )
 							return string.Format( "every {0} weeks on {1} from {2:t} for {3} minutes", patternInterval, arg, start, totalMinuteRecurrenceDuration );
 						
 						return string.Format( "every {0} weeks on {1} from {2:t} to {3:t}", patternInterval, arg, start, end );
@@ -3918,7 +3918,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 							if ( patternInterval == 1  )
 								return string.Format( "day {0} of every 1 month from {1:t} to {2:t}", patternDayOfMonth, start, end );
 
-							if ( patternInterval == 1 && totalMinuteRecurrenceDuration > 1440 )
+							if ( totalMinuteRecurrenceDuration > 1440 )
 								return string.Format( "day {0} of every {1} months from {2:t} for {3} minutes", patternDayOfMonth, patternInterval, start, totalMinuteRecurrenceDuration );
 						
 							return string.Format( "day {0} of every {1} months from {2:t} to {3:t}", patternDayOfMonth, patternInterval, start, end ); 
