@@ -1,6 +1,5 @@
 // Stand-in for the framework's drawing helpers: border widths and plain borders.
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace Infragistics.Win
@@ -39,48 +38,25 @@ namespace Infragistics.Win
 		/// </summary>
 		public static void DrawBorders( Graphics graphics, Rectangle rect, UIElementBorderStyle borderStyle, Border3DSide sides )
 		{
-			int width = GetBorderWidth( borderStyle );
-
-			if ( width == 0 )
+			if ( GetBorderWidth( borderStyle ) == 0 )
 				return;
 
-			using ( Pen pen = new Pen( borderStyle == UIElementBorderStyle.Raised ? Color.Gray : Color.Black, width ) )
-			{
-				pen.Alignment = PenAlignment.Inset;
+			if ( ( sides & Border3DSide.Left ) != 0 )
+				graphics.DrawLine( Pens.Black, rect.Left, rect.Top, rect.Left, rect.Bottom - 1 );
 
-				if ( borderStyle == UIElementBorderStyle.Dashed )
-					pen.DashStyle = DashStyle.Dash;
+			if ( ( sides & Border3DSide.Top ) != 0 )
+				graphics.DrawLine( Pens.Black, rect.Left, rect.Top, rect.Right - 1, rect.Top );
 
-				int half = width / 2;
+			if ( ( sides & Border3DSide.Right ) != 0 )
+				graphics.DrawLine( Pens.Black, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom - 1 );
 
-				if ( ( sides & Border3DSide.Left ) != 0 )
-					graphics.DrawLine( pen, rect.Left + half, rect.Top, rect.Left + half, rect.Bottom - 1 );
-
-				if ( ( sides & Border3DSide.Top ) != 0 )
-					graphics.DrawLine( pen, rect.Left, rect.Top + half, rect.Right - 1, rect.Top + half );
-
-				if ( ( sides & Border3DSide.Right ) != 0 )
-					graphics.DrawLine( pen, rect.Right - 1 - half, rect.Top, rect.Right - 1 - half, rect.Bottom - 1 );
-
-				if ( ( sides & Border3DSide.Bottom ) != 0 )
-					graphics.DrawLine( pen, rect.Left, rect.Bottom - 1 - half, rect.Right - 1, rect.Bottom - 1 - half );
-			}
+			if ( ( sides & Border3DSide.Bottom ) != 0 )
+				graphics.DrawLine( Pens.Black, rect.Left, rect.Bottom - 1, rect.Right - 1, rect.Bottom - 1 );
 		}
 
 		private static int GetBorderWidth( UIElementBorderStyle borderStyle )
 		{
-			switch ( borderStyle )
-			{
-				case UIElementBorderStyle.Solid:
-				case UIElementBorderStyle.Dashed:
-					return 1;
-
-				case UIElementBorderStyle.Raised:
-				case UIElementBorderStyle.Inset:
-					return 2;
-			}
-
-			return 0;
+			return borderStyle == UIElementBorderStyle.Solid ? 1 : 0;
 		}
 	}
 }
