@@ -349,9 +349,10 @@ namespace Tests
 		public void SkippedPageIsLaidOutSoTheNextSheetGoesOn_ReprintedPageComesAgain( )
 		{
 			Document document = Create( SchedulePrintStyle.Daily );
+			int page = 0;
 			bool reprinted = false;
-			document.PagePrinting += ( sender, e ) => e.Cancel = e.PageNumber == 2;
-			document.PagePrinted += ( sender, e ) => { e.ReprintPage = e.PageNumber == 3 && !reprinted; reprinted |= e.ReprintPage; };
+			document.PagePrinting += ( sender, e ) => e.Cancel = ++page == 2;
+			document.PagePrinted += ( sender, e ) => { e.ReprintPage = page == 3 && !reprinted; reprinted |= e.ReprintPage; };
 
 			Assert.Equal( 5, Print( document ) );
 			Assert.Equal( new[] { 0, 2, 2, 3, 4 }.Select( i => Monday.AddDays( i ) ), document.Pages.Select( p => p.Start ) );
@@ -362,7 +363,8 @@ namespace Tests
 		{
 			Document document = Create( SchedulePrintStyle.Memo );
 			document.MemoBreakMode = MemoBreakMode.BreakAfterEachItem;
-			document.PagePrinting += ( sender, e ) => { if ( e.PageNumber == 2 ) document.MemoTitleAppearance.FontData.SizeInPoints = 24; };
+			int page = 0;
+			document.PagePrinting += ( sender, e ) => { if ( ++page == 2 ) document.MemoTitleAppearance.FontData.SizeInPoints = 24; };
 
 			Assert.Equal( 2, Print( document ) );
 			Assert.True( document.Pages[ 1 ].Memos[ 0 ].TitleHeight > document.Pages[ 0 ].Memos[ 0 ].TitleHeight + 10 );

@@ -10,27 +10,16 @@ namespace Infragistics.Win.Printing
 	/// </summary>
 	public partial class PagePrintedEventArgs : EventArgs
 	{
-		private readonly int pageNumber;
 		private readonly Rectangle pageBodyRect;
 		private bool hasMorePages;
 		private bool reprintPage;
 
 		/// <summary>
-		/// Creates the arguments for page <paramref name="pageNumber"/> whose body section took
-		/// <paramref name="pageBodyRect"/>.
+		/// Creates the arguments for a page whose body section took <paramref name="pageBodyRect"/>.
 		/// </summary>
-		public PagePrintedEventArgs( int pageNumber, Rectangle pageBodyRect )
+		public PagePrintedEventArgs( Rectangle pageBodyRect )
 		{
-			this.pageNumber = pageNumber;
 			this.pageBodyRect = pageBodyRect;
-		}
-
-		/// <summary>
-		/// The number of the page, from 1.
-		/// </summary>
-		public int PageNumber
-		{
-			get { return this.pageNumber; }
 		}
 
 		/// <summary>

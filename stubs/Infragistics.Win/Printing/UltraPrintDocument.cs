@@ -13,7 +13,6 @@ namespace Infragistics.Win.Printing
 	public partial class UltraPrintDocument : PrintDocument
 	{
 		private PageSection pageBody;
-		private int pageNumber;
 
 		/// <summary>
 		/// Raised after a property of the document changed.
@@ -54,15 +53,6 @@ namespace Infragistics.Win.Printing
 		}
 
 		/// <summary>
-		/// Starts the page count.
-		/// </summary>
-		protected override void OnBeginPrint( PrintEventArgs e )
-		{
-			this.pageNumber = 0;
-			base.OnBeginPrint( e );
-		}
-
-		/// <summary>
 		/// Runs the page events and draws the page body of the next page that is not skipped.
 		/// </summary>
 		protected override void OnPrintPage( PrintPageEventArgs e )
@@ -71,19 +61,14 @@ namespace Infragistics.Win.Printing
 
 			while ( true )
 			{
-				this.pageNumber++;
-
-				PagePrintingEventArgs printing = new PagePrintingEventArgs( this.pageNumber );
+				PagePrintingEventArgs printing = new PagePrintingEventArgs( );
 				this.OnPagePrinting( printing );
 
 				if ( !printing.Cancel )
 					this.OnPrintPageBody( new PrintPageEventArgs( e.Graphics, this.PageBody.PrintSection( e.Graphics, e.MarginBounds ), e.PageBounds, e.PageSettings ) );
 
-				PagePrintedEventArgs printed = new PagePrintedEventArgs( this.pageNumber, e.MarginBounds );
+				PagePrintedEventArgs printed = new PagePrintedEventArgs( e.MarginBounds );
 				this.OnPagePrinted( printed );
-
-				if ( printed.ReprintPage )
-					this.pageNumber--;
 
 				e.HasMorePages = printed.HasMorePages || printed.ReprintPage;
 
