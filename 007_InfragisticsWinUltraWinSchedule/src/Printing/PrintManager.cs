@@ -4749,7 +4749,9 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 						catch ( NotImplementedException )
 						{
 							// Mono has no printer measurement graphics: measure in the page's 1/100 inch
-							this.measurementGraphics = UltraSchedulePrintDocument.CreateMeasurementGraphics();
+							Bitmap measurementImage = new Bitmap( 1, 1 );
+							measurementImage.SetResolution( 100f, 100f );
+							this.measurementGraphics = Graphics.FromImage( measurementImage );
 						}
 					}
 					return this.measurementGraphics;

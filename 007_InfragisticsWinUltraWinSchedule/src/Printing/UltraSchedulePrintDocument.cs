@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Drawing.Printing;
 using Infragistics.Shared;
 using Infragistics.Win;
@@ -15,9 +14,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	public partial class UltraSchedulePrintDocument : UltraPrintDocument
 	{
 		#region Member Variables
-
-		// the image behind the measurement graphics used where the printer gives none
-		private static readonly Bitmap measurementImage = CreateMeasurementImage( );
 
 		private Printing.PrintManager printManager;
 		private UltraCalendarInfo calendarInfo;
@@ -500,22 +496,6 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if ( control is UltraMonthViewSingleBase )
 				( (UltraMonthViewSingleBase)control ).CompressWeekends = this.CompressWeekendsResolved;
-		}
-
-		/// <summary>
-		/// A graphics that measures in the units of a printed page (1/100 inch), for where the
-		/// printer gives no measurement graphics.
-		/// </summary>
-		internal static Graphics CreateMeasurementGraphics( )
-		{
-			return Graphics.FromImage( measurementImage );
-		}
-
-		private static Bitmap CreateMeasurementImage( )
-		{
-			Bitmap image = new Bitmap( 1, 1 );
-			image.SetResolution( 100f, 100f );
-			return image;
 		}
 
 		private TimeSpan GetWorkDayTime( bool start )
