@@ -306,7 +306,7 @@ namespace Tests
 
 		[Theory]
 		[InlineData( RecurrencePatternFrequency.Weekly, RecurrencePatternType.Weekly, 2, RecurrencePatternDaysOfWeek.Monday | RecurrencePatternDaysOfWeek.Wednesday | RecurrencePatternDaysOfWeek.Friday, RecurrencePatternOccurrenceOfDayInMonth.None, 1500, "every 2 weeks on Monday, Wednesday, and Friday from {0:t} for 1500 minutes" )]
-		[InlineData( RecurrencePatternFrequency.Monthly, RecurrencePatternType.MonthlyRelative, 1, RecurrencePatternDaysOfWeek.AllWeekdays, RecurrencePatternOccurrenceOfDayInMonth.Last, 1440, "the last weekday of every 1 month from {0:t} for 1 day" )]
+		[InlineData( RecurrencePatternFrequency.Monthly, RecurrencePatternType.MonthlyRelative, 1, RecurrencePatternDaysOfWeek.AllWeekdays, RecurrencePatternOccurrenceOfDayInMonth.Last, 0, "the last weekday of every 1 month at {0:t}" )]
 		[InlineData( RecurrencePatternFrequency.Yearly, RecurrencePatternType.Monthly, 1, RecurrencePatternDaysOfWeek.All, RecurrencePatternOccurrenceOfDayInMonth.None, 0, "every December 14 at {0:t}" )]
 		public void Memo_RecurrencePatternWording( RecurrencePatternFrequency frequency, RecurrencePatternType type, int interval, RecurrencePatternDaysOfWeek days, RecurrencePatternOccurrenceOfDayInMonth occurrence, int minutes, string expected )
 		{

@@ -3987,7 +3987,9 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 						if ( !zeroTimeCheck || 
 							 totalMinuteRecurrenceDuration != 0 && totalMinuteRecurrenceDuration != 1440 )
 						{
-							if ( totalMinuteRecurrenceDuration % 10080 == 0 )
+							if ( totalMinuteRecurrenceDuration == 0 )
+								sb.AppendFormat( " at {0:t}", start );
+							else if ( totalMinuteRecurrenceDuration % 10080 == 0 )
 							{
 								int weeks = totalMinuteRecurrenceDuration / 10080;
 								if ( weeks == 1 )
@@ -4115,7 +4117,9 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 						if ( !zeroTimeCheck || 
 							 totalMinuteRecurrenceDuration != 0 && totalMinuteRecurrenceDuration != 1440 )
 						{
-							if ( totalMinuteRecurrenceDuration % 10080 == 0 )
+							if ( totalMinuteRecurrenceDuration == 0 )
+								sb.AppendFormat( " at {0:t}", start );
+							else if ( totalMinuteRecurrenceDuration % 10080 == 0 )
 							{
 								int weeks = totalMinuteRecurrenceDuration / 10080;
 								if ( weeks == 1 )
