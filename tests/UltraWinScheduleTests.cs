@@ -82,17 +82,16 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ShiftRight_ExtendsFromThePivotAfterHome( )
+		public void ShiftRight_ExtendsFromTheWorkingHourSlotEndSelected( )
 		{
 			UltraCalendarInfo calendar;
 			DayView dayView = Create( 3, out calendar );
-			dayView.Press( Keys.Right );
-			dayView.Press( Keys.Home );
+			dayView.Press( Keys.End );
 
 			dayView.Press( Keys.Right | Keys.Shift );
 
-			Assert.Equal( At( 1, 8 ), dayView.SelectedTimeSlotRange.StartDateTime );
-			Assert.Equal( At( 2, 8 ).AddMinutes( 29 ), dayView.SelectedTimeSlotRange.EndDateTime );
+			Assert.Equal( At( 0, 17 ), dayView.SelectedTimeSlotRange.StartDateTime );
+			Assert.Equal( At( 1, 17 ).AddMinutes( 29 ), dayView.SelectedTimeSlotRange.EndDateTime );
 		}
 
 		[Fact]
@@ -139,6 +138,10 @@ namespace Tests
 			dayView.Press( Keys.Left | Keys.Control );
 			Assert.Equal( new[] { At( 0, 0 ) }, Dates( dayView.SelectedVisibleDays ) );
 			Assert.Equal( At( 0, 0 ), dayView.VisibleDays.FirstVisibleDay.Date );
+
+			dayView.Press( Keys.Left | Keys.Control | Keys.Shift );
+			Assert.Equal( new[] { At( -1, 0 ), At( 0, 0 ) }, Dates( dayView.SelectedVisibleDays ) );
+			Assert.Equal( At( -1, 0 ), dayView.VisibleDays.FirstVisibleDay.Date );
 		}
 
 		[Fact]
@@ -172,6 +175,26 @@ namespace Tests
 			Assert.True( dayView.PerformAction( UltraDayViewAction.SameTimeSlotPreviousColumn, false, false ) );
 			Assert.Same( ann, dayView.ActiveOwner );
 			Assert.Equal( At( 2, 8 ), dayView.SelectedTimeSlotRange.StartDateTime );
+
+			// Ann Tue, Ann Wed, Bob Tue, Bob Wed: past either end the days scroll onto the new day
+			dayView.GroupingStyle = DayViewGroupingStyle.DateWithinOwner;
+			dayView.ActiveOwner = bob;
+			dayView.Press( Keys.Tab );
+			dayView.Press( Keys.Tab );
+			Assert.Equal( new[] { At( 3, 0 ) }, Dates( dayView.SelectedVisibleDays ) );
+			dayView.ActiveOwner = ann;
+			dayView.Press( Keys.Tab | Keys.Shift );
+			dayView.Press( Keys.Tab | Keys.Shift );
+			Assert.Equal( new[] { At( 1, 0 ) }, Dates( dayView.SelectedVisibleDays ) );
+			Assert.Same( ann, dayView.ActiveOwner );
+
+			dayView.ActiveOwner = bob;
+			dayView.Press( Keys.Right );
+			Assert.Equal( At( 3, 8 ), dayView.SelectedTimeSlotRange.StartDateTime );
+			dayView.ActiveOwner = ann;
+			dayView.Press( Keys.Left );
+			dayView.Press( Keys.Left );
+			Assert.Equal( At( 1, 8 ), dayView.SelectedTimeSlotRange.StartDateTime );
 		}
 
 		[Fact]
@@ -216,7 +239,7 @@ namespace Tests
 			DayView dayView = Create( 1, out calendar );
 			Appointment recurring = calendar.Appointments.Add( new Appointment( At( 0, 11 ), At( 0, 12 ) ) { Recurrence = new AppointmentRecurrence( ) } );
 			bool prompted = true;
-			dayView.BeforeAppointmentsDeleted += ( s, e ) => prompted = e.DisplayPromptMsg;
+			dayView.BeforeAppointmentsDeleted += ( s, e ) => { prompted = e.DisplayPromptMsg; e.DisplayPromptMsg = false; };
 
 			calendar.SelectedAppointments.Add( recurring );
 			dayView.Press( Keys.Delete );

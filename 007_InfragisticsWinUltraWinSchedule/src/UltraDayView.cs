@@ -717,7 +717,7 @@ using Infragistics.Win.UltraWinSchedule.Serialization;
 							columnIndex = this.LogicalColumnCount - ( 1 + this.LogicalOwnerCount );
 							break;
 						case DayViewGroupingStyle.DateWithinOwner:
-							columnIndex = this.LogicalColumnCount - ( 1 + this.VisibleDays.Count );
+							columnIndex = this.LogicalColumnCount - 2;
 							break;
 					}
 				}
@@ -793,7 +793,7 @@ using Infragistics.Win.UltraWinSchedule.Serialization;
 							columnIndex = this.LogicalOwnerCount;
 							break;
 						case DayViewGroupingStyle.DateWithinOwner:
-							columnIndex = this.VisibleDays.Count;
+							columnIndex = 1;
 							break;
 					}
 				}
@@ -864,7 +864,7 @@ using Infragistics.Win.UltraWinSchedule.Serialization;
 							columnIndex = this.LogicalColumnCount - ( 1 + this.LogicalOwnerCount );
 							break;
 						case DayViewGroupingStyle.DateWithinOwner:
-							columnIndex = this.LogicalColumnCount - ( 1 + this.VisibleDays.Count );
+							columnIndex = this.LogicalColumnCount - 2;
 							break;
 					}
 				}
@@ -961,7 +961,7 @@ using Infragistics.Win.UltraWinSchedule.Serialization;
 							columnIndex = this.LogicalOwnerCount;
 							break;
 						case DayViewGroupingStyle.DateWithinOwner:
-							columnIndex = this.VisibleDays.Count;
+							columnIndex = 1;
 							break;
 					}
 				}
