@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	public partial class Owner
 	{
 		private readonly string key;
-		private string name;
+		private readonly string name;
 		private bool visible = true;
 
 		/// <summary>
@@ -27,15 +27,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		public string Key
 		{
 			get { return this.key; }
-		}
-
-		/// <summary>
-		/// The owner's name.
-		/// </summary>
-		public string Name
-		{
-			get { return this.name; }
-			set { this.name = value; }
 		}
 
 		/// <summary>

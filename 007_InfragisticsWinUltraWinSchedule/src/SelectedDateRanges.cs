@@ -17,14 +17,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// The range at <paramref name="index"/>.
-		/// </summary>
-		public DateRange this[ int index ]
-		{
-			get { return (DateRange)this.InnerList[ index ]; }
-		}
-
-		/// <summary>
 		/// Selects the dates from <paramref name="startDate"/> to <paramref name="endDate"/>.
 		/// </summary>
 		public DateRange Add( DateTime startDate, DateTime endDate )
@@ -43,11 +35,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		protected override void OnInsertComplete( int index, object value )
-		{
-			this.calendarInfo.OnAfterSelectedDateRangeChange( );
-		}
-
-		protected override void OnRemoveComplete( int index, object value )
 		{
 			this.calendarInfo.OnAfterSelectedDateRangeChange( );
 		}

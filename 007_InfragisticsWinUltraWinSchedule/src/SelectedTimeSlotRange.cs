@@ -64,14 +64,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// The index within its day of the time slot that holds EndDateTime.
-		/// </summary>
-		public int EndDateTimeSlotIndex
-		{
-			get { return this.dayView.GetTimeSlotIndex( this.EndDateTime ); }
-		}
-
-		/// <summary>
 		/// The index of the time slot the selection started from.
 		/// </summary>
 		public int StartDateTimeSlotIndexAsSelectedByUser

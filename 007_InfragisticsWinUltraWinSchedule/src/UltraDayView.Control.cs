@@ -350,14 +350,13 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// Moves every visible day one day (or, by page, as many days as are shown) later or
-		/// earlier; nothing moves when a day would pass MinDate or MaxDate. Returns whether the
-		/// days moved.
+		/// Moves every visible day one day later or earlier; nothing moves when a day would pass
+		/// MinDate or MaxDate. Returns whether the days moved.
 		/// </summary>
 		internal bool ScrollVisibleDays( bool forward, bool byPage, bool invalidate )
 		{
 			int count = this.visibleDays.Count;
-			int offset = ( byPage ? count : 1 ) * ( forward ? 1 : -1 );
+			int offset = forward ? 1 : -1;
 
 			DateTime[] dates = new DateTime[ count ];
 			for ( int i = 0; i < count; i++ )
@@ -376,8 +375,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		internal void EnsureColumnInView( DateTime date, Owner owner, bool invalidate )
 		{
-			bool scrolled = false;
-
 			while ( this.visibleDays.IndexOf( date ) < 0 )
 			{
 				bool forward = date.Date > this.visibleDays.LastVisibleDay.Date;
@@ -386,12 +383,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				if ( !this.ScrollVisibleDays( forward, false, false ) )
 					break;
-
-				scrolled = true;
 			}
-
-			if ( scrolled && invalidate )
-				this.controlUIElement.DirtyChildElements( );
 		}
 
 		/// <summary>
@@ -452,8 +444,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// Scrolls time slot <paramref name="index"/> into view, to the top when
-		/// <paramref name="scrollToTop"/> is true; returns false when it was visible already.
+		/// Scrolls time slot <paramref name="index"/> into view; returns false when it was visible
+		/// already.
 		/// </summary>
 		internal bool EnsureTimeSlotVisible( int index, bool scrollToTop )
 		{
@@ -461,7 +453,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( index >= this.firstVisibleTimeSlotIndex && index < this.firstVisibleTimeSlotIndex + total )
 				return false;
 
-			return this.SetFirstVisibleTimeSlotIndex( scrollToTop || index < this.firstVisibleTimeSlotIndex ? index : index - total + 1 );
+			return this.SetFirstVisibleTimeSlotIndex( index < this.firstVisibleTimeSlotIndex ? index : index - total + 1 );
 		}
 
 		private bool SetFirstVisibleTimeSlotIndex( int index )
@@ -480,7 +472,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		#region Invalidation
 
 		/// <summary>
-		/// Repaints the day area, laying it out again when <paramref name="dirty"/> is true.
+		/// Lays out and repaints the day area.
 		/// </summary>
 		private void InvalidateDayArea( bool dirty )
 		{
@@ -492,11 +484,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		private void InvalidateAllDayEventArea( bool dirty, bool invalidate )
 		{
-			UIElement main = this.controlUIElement.GetDescendant( typeof( MainUIElement ) );
-			if ( dirty )
-				main.DirtyChildElements( invalidate );
-			else if ( invalidate )
-				main.Invalidate( true );
+			this.controlUIElement.GetDescendant( typeof( MainUIElement ) ).DirtyChildElements( invalidate );
 		}
 
 		#endregion

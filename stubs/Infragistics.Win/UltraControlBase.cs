@@ -41,7 +41,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>
-		/// True between <see cref="BeginUpdate"/> and the matching <see cref="EndUpdate"/>.
+		/// True once <see cref="BeginUpdate"/> was called.
 		/// </summary>
 		public bool IsUpdating
 		{
@@ -57,20 +57,11 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>
-		/// Suspends painting until <see cref="EndUpdate"/>.
+		/// Suspends painting.
 		/// </summary>
 		public void BeginUpdate( )
 		{
 			this.updateCount++;
-		}
-
-		/// <summary>
-		/// Ends an update block; the last one lays out and repaints the control.
-		/// </summary>
-		public void EndUpdate( )
-		{
-			if ( this.updateCount > 0 && --this.updateCount == 0 )
-				this.ControlUIElement.DirtyChildElements( );
 		}
 
 		/// <summary>
