@@ -82,7 +82,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ShiftRight_ExtendsFromTheWorkingHourSlotEndSelected( )
+		public void ShiftRight_AfterEnd_ExtendsFromTheWorkingHourSlot( )
 		{
 			UltraCalendarInfo calendar;
 			DayView dayView = Create( 3, out calendar );
