@@ -19,7 +19,15 @@ namespace Infragistics.UltraChart.Core
 
 		private static readonly Hashtable environment = new Hashtable();
 
-		private IChartComponent component = null;
+		private ChartType chartType = ChartType.Column;
+
+		private IChartData data = null;
+
+		private IColorModel colorModel = null;
+
+		private LegendAppearance legend = null;
+
+		private PieChartAppearance pieChart = null;
 
 		#endregion
 
@@ -27,9 +35,8 @@ namespace Infragistics.UltraChart.Core
 
 		public ChartCore(IChartComponent component)
 		{
-			this.component = component;
-			this.Legend = new LegendAppearance();
-			this.PieChart = new PieChartAppearance();
+			this.legend = new LegendAppearance();
+			this.pieChart = new PieChartAppearance();
 		}
 
 		#endregion
@@ -48,27 +55,45 @@ namespace Infragistics.UltraChart.Core
 		/// <summary>
 		/// The type of chart drawn.
 		/// </summary>
-		public ChartType ChartType { get; set; }
+		public ChartType ChartType
+		{
+			get { return this.chartType; }
+			set { this.chartType = value; }
+		}
 
 		/// <summary>
 		/// The data the chart shows.
 		/// </summary>
-		public IChartData Data { get; set; }
+		public IChartData Data
+		{
+			get { return this.data; }
+			set { this.data = value; }
+		}
 
 		/// <summary>
 		/// The colors of the chart's rows or columns.
 		/// </summary>
-		public IColorModel ColorModel { get; set; }
+		public IColorModel ColorModel
+		{
+			get { return this.colorModel; }
+			set { this.colorModel = value; }
+		}
 
 		/// <summary>
 		/// The appearance of the legend.
 		/// </summary>
-		public LegendAppearance Legend { get; private set; }
+		public LegendAppearance Legend
+		{
+			get { return this.legend; }
+		}
 
 		/// <summary>
 		/// The appearance of pie charts.
 		/// </summary>
-		public PieChartAppearance PieChart { get; private set; }
+		public PieChartAppearance PieChart
+		{
+			get { return this.pieChart; }
+		}
 
 		#endregion
 
@@ -80,12 +105,13 @@ namespace Infragistics.UltraChart.Core
 		/// </summary>
 		public ChartLayer GetChartLayer()
 		{
+			// The layers keep no component, so none is handed on.
 			switch (this.ChartType)
 			{
 				case ChartType.Pie:
-					return new PieLayer(this.component, this);
+					return new PieLayer(null, this);
 				case ChartType.Pie3D:
-					return new Pie3DLayer(this.component, this);
+					return new Pie3DLayer(null, this);
 				default:
 					return null;
 			}

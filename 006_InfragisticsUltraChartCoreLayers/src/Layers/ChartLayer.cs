@@ -11,7 +11,7 @@ namespace Infragistics.UltraChart.Core.Layers
 	{
 		#region Members
 
-		protected IChartComponent component = null;
+		private ChartCore chartCore = null;
 
 		#endregion
 
@@ -19,8 +19,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 		protected ChartLayer(IChartComponent component, ChartCore core)
 		{
-			this.component = component;
-			this.ChartCore = core;
+			this.chartCore = core;
 		}
 
 		#endregion
@@ -30,7 +29,10 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// <summary>
 		/// The core of the chart this layer draws.
 		/// </summary>
-		public ChartCore ChartCore { get; private set; }
+		public ChartCore ChartCore
+		{
+			get { return this.chartCore; }
+		}
 
 		#endregion
 

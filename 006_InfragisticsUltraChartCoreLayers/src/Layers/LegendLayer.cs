@@ -37,6 +37,8 @@ namespace Infragistics.UltraChart.Core.Layers
 
 		private Rectangle outerDrawRect = Rectangle.Empty;
 
+		private string path = null;
+
 		#endregion
 
 		#region Constructor
@@ -54,7 +56,11 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// <summary>
 		/// The path that the legend's primitives carry, naming the layer they come from.
 		/// </summary>
-		public string Path { get; set; }
+		public string Path
+		{
+			get { return this.path; }
+			set { this.path = value; }
+		}
 
 		#endregion
 

@@ -8,6 +8,12 @@ namespace Infragistics.UltraChart.Resources.Appearance
 	/// </summary>
 	public class LegendAppearance
 	{
+		private Font font = null;
+
+		private Color fontColor = Color.Empty;
+
+		private string formatString = null;
+
 		public LegendAppearance()
 		{
 			this.Font = new Font(FontFamily.GenericSansSerif, 8);
@@ -15,14 +21,26 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			this.FormatString = "<ITEM_LABEL>";
 		}
 
-		public Font Font { get; set; }
+		public Font Font
+		{
+			get { return this.font; }
+			set { this.font = value; }
+		}
 
-		public Color FontColor { get; set; }
+		public Color FontColor
+		{
+			get { return this.fontColor; }
+			set { this.fontColor = value; }
+		}
 
 		/// <summary>
 		/// The format of each entry's label; see <see cref="Core.Util.LabelFormatter"/> for its keywords.
 		/// </summary>
-		public string FormatString { get; set; }
+		public string FormatString
+		{
+			get { return this.formatString; }
+			set { this.formatString = value; }
+		}
 	}
 
 	/// <summary>
@@ -30,6 +48,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 	/// </summary>
 	public class PieChartAppearance
 	{
+		private int columnIndex = 0;
+
+		private double othersCategoryPercent = 0;
+
 		public PieChartAppearance()
 		{
 			this.OthersCategoryPercent = 3;
@@ -38,13 +60,21 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// <summary>
 		/// The data column the pie shows.
 		/// </summary>
-		public int ColumnIndex { get; set; }
+		public int ColumnIndex
+		{
+			get { return this.columnIndex; }
+			set { this.columnIndex = value; }
+		}
 
 		/// <summary>
 		/// Rows whose share of the pie is below this percent are shown together as one "others"
 		/// slice; 0 shows every row.
 		/// </summary>
-		public double OthersCategoryPercent { get; set; }
+		public double OthersCategoryPercent
+		{
+			get { return this.othersCategoryPercent; }
+			set { this.othersCategoryPercent = value; }
+		}
 
 		/// <summary>
 		/// Sets the column the pie shows, where the chart finds it from its data.

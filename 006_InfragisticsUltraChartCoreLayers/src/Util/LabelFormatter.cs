@@ -19,11 +19,17 @@ namespace Infragistics.UltraChart.Core.Util
 		/// </summary>
 		public static string replaceKeywords(string format)
 		{
-			return keyword.Replace(format, match =>
-			{
-				object value = ChartCore.Environment[match.Groups[1].Value];
-				return value == null ? match.Value : value.ToString();
-			});
+			return keyword.Replace(format, new MatchEvaluator(GetKeywordValue));
+		}
+
+		/// <summary>
+		/// The value in the environment of the matched keyword, or the keyword as written where it
+		/// has none.
+		/// </summary>
+		private static string GetKeywordValue(Match match)
+		{
+			object value = ChartCore.Environment[match.Groups[1].Value];
+			return value == null ? match.Value : value.ToString();
 		}
 	}
 }
