@@ -19,7 +19,7 @@ namespace AxOfficeControlLIB
 		/// The control's class id is not in these files; this one is a placeholder that must be
 		/// replaced by the registered control's.
 		/// </summary>
-		public AxOfficeControl( ) : base( "43dbd10f-0701-4b13-92fc-c4a175144883" )
+		public AxOfficeControl() : base("43dbd10f-0701-4b13-92fc-c4a175144883")
 		{
 		}
 
@@ -47,101 +47,101 @@ namespace AxOfficeControlLIB
 		/// <summary>
 		/// Connects a multicaster over this wrapper to the control's <see cref="IDOfficeCtlEvents"/>.
 		/// </summary>
-		protected override void CreateSink( )
+		protected override void CreateSink()
 		{
-			this.cookie = new AxHost.ConnectionPointCookie( this.GetOcx( ), new AxOfficeControlEventMulticaster( this ), typeof( IDOfficeCtlEvents ) );
+			cookie = new AxHost.ConnectionPointCookie(GetOcx(), new AxOfficeControlEventMulticaster(this), typeof(IDOfficeCtlEvents));
 		}
 
-		protected override void DetachSink( )
+		protected override void DetachSink()
 		{
-			this.cookie.Disconnect( );
+			cookie.Disconnect();
 		}
 		#endregion
 
 		#region Raising events
-		internal void RaiseOnOnSheetChange( object sender, IDOfficeCtlEvents_OnSheetChangeEvent e )
+		internal void RaiseOnOnSheetChange(object sender, IDOfficeCtlEvents_OnSheetChangeEvent e)
 		{
-			this.OnSheetChange?.Invoke( sender, e );
+			OnSheetChange?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnOnWordSelChange( object sender, IDOfficeCtlEvents_OnWordSelChangeEvent e )
+		internal void RaiseOnOnWordSelChange(object sender, IDOfficeCtlEvents_OnWordSelChangeEvent e)
 		{
-			this.OnWordSelChange?.Invoke( sender, e );
+			OnWordSelChange?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnOnSheetBeforeRightClick( object sender, IDOfficeCtlEvents_OnSheetBeforeRightClickEvent e )
+		internal void RaiseOnOnSheetBeforeRightClick(object sender, IDOfficeCtlEvents_OnSheetBeforeRightClickEvent e)
 		{
-			this.OnSheetBeforeRightClick?.Invoke( sender, e );
+			OnSheetBeforeRightClick?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnOnSheetBeforeDoubleClick( object sender, IDOfficeCtlEvents_OnSheetBeforeDoubleClickEvent e )
+		internal void RaiseOnOnSheetBeforeDoubleClick(object sender, IDOfficeCtlEvents_OnSheetBeforeDoubleClickEvent e)
 		{
-			this.OnSheetBeforeDoubleClick?.Invoke( sender, e );
+			OnSheetBeforeDoubleClick?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnOnSheetSelectionChange( object sender, IDOfficeCtlEvents_OnSheetSelectionChangeEvent e )
+		internal void RaiseOnOnSheetSelectionChange(object sender, IDOfficeCtlEvents_OnSheetSelectionChangeEvent e)
 		{
-			this.OnSheetSelectionChange?.Invoke( sender, e );
+			OnSheetSelectionChange?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnOnSignSelect( object sender, IDOfficeCtlEvents_OnSignSelectEvent e )
+		internal void RaiseOnOnSignSelect(object sender, IDOfficeCtlEvents_OnSignSelectEvent e)
 		{
-			this.OnSignSelect?.Invoke( sender, e );
+			OnSignSelect?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnAfterCheckSign( object sender, EventArgs e )
+		internal void RaiseOnAfterCheckSign(object sender, EventArgs e)
 		{
-			this.AfterCheckSign?.Invoke( sender, e );
+			AfterCheckSign?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnAfterHandSignOrDraw( object sender, IDOfficeCtlEvents_AfterHandSignOrDrawEvent e )
+		internal void RaiseOnAfterHandSignOrDraw(object sender, IDOfficeCtlEvents_AfterHandSignOrDrawEvent e)
 		{
-			this.AfterHandSignOrDraw?.Invoke( sender, e );
+			AfterHandSignOrDraw?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnOnCustomFileMenuCmd( object sender, IDOfficeCtlEvents_OnCustomFileMenuCmdEvent e )
+		internal void RaiseOnOnCustomFileMenuCmd(object sender, IDOfficeCtlEvents_OnCustomFileMenuCmdEvent e)
 		{
-			this.OnCustomFileMenuCmd?.Invoke( sender, e );
+			OnCustomFileMenuCmd?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnOnCustomMenuCmd( object sender, IDOfficeCtlEvents_OnCustomMenuCmdEvent e )
+		internal void RaiseOnOnCustomMenuCmd(object sender, IDOfficeCtlEvents_OnCustomMenuCmdEvent e)
 		{
-			this.OnCustomMenuCmd?.Invoke( sender, e );
+			OnCustomMenuCmd?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnOnWebExecuteFinished( object sender, IDOfficeCtlEvents_OnWebExecuteFinishedEvent e )
+		internal void RaiseOnOnWebExecuteFinished(object sender, IDOfficeCtlEvents_OnWebExecuteFinishedEvent e)
 		{
-			this.OnWebExecuteFinished?.Invoke( sender, e );
+			OnWebExecuteFinished?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnOnWebGetFinished( object sender, IDOfficeCtlEvents_OnWebGetFinishedEvent e )
+		internal void RaiseOnOnWebGetFinished(object sender, IDOfficeCtlEvents_OnWebGetFinishedEvent e)
 		{
-			this.OnWebGetFinished?.Invoke( sender, e );
+			OnWebGetFinished?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnOnStatusChange( object sender, IDOfficeCtlEvents_OnStatusChangeEvent e )
+		internal void RaiseOnOnStatusChange(object sender, IDOfficeCtlEvents_OnStatusChangeEvent e)
 		{
-			this.OnStatusChange?.Invoke( sender, e );
+			OnStatusChange?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnAfterPreviewClosed( object sender, EventArgs e )
+		internal void RaiseOnAfterPreviewClosed(object sender, EventArgs e)
 		{
-			this.AfterPreviewClosed?.Invoke( sender, e );
+			AfterPreviewClosed?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnOnDocumentClosed( object sender, EventArgs e )
+		internal void RaiseOnOnDocumentClosed(object sender, EventArgs e)
 		{
-			this.OnDocumentClosed?.Invoke( sender, e );
+			OnDocumentClosed?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnOnDocumentOpened( object sender, IDOfficeCtlEvents_OnDocumentOpenedEvent e )
+		internal void RaiseOnOnDocumentOpened(object sender, IDOfficeCtlEvents_OnDocumentOpenedEvent e)
 		{
-			this.OnDocumentOpened?.Invoke( sender, e );
+			OnDocumentOpened?.Invoke(sender, e);
 		}
 
-		internal void RaiseOnOnFileCommand( object sender, IDOfficeCtlEvents_OnFileCommandEvent e )
+		internal void RaiseOnOnFileCommand(object sender, IDOfficeCtlEvents_OnFileCommandEvent e)
 		{
-			this.OnFileCommand?.Invoke( sender, e );
+			OnFileCommand?.Invoke(sender, e);
 		}
 		#endregion
 	}
