@@ -18,6 +18,9 @@ namespace Tests
 	{
 		private static readonly string Attachment = Path.Combine( Path.GetTempPath( ), "securemail-notes.txt" );
 
+		// the text attachment, longer than the 8 KB segments the explorer reads it in
+		private static readonly string Notes = string.Join( "\n", Enumerable.Range( 1, 1000 ).Select( i => "line " + i ) );
+
 		// multipart/mixed: preamble, a text part, a nested multipart/alternative and a text attachment
 		private static readonly string Eml = string.Join( "\r\n",
 			"From: Ann <ann@example.org>", "To: Bob <bob@example.org>", "Subject: Quarterly figures", "MIME-Version: 1.0",
@@ -27,8 +30,8 @@ namespace Tests
 			"Content-Type: text/plain; charset=utf-8", "Content-Transfer-Encoding: quoted-printable", "", "Caf=C3=A9 at ten?",
 			"--inner", "Content-Type: text/html", "", "<p>Caf&eacute; at ten?</p>", "--inner--", "", "--outer",
 			"Content-Type: text/plain", "Content-Disposition: attachment; filename=\"securemail-notes.txt\"",
-			"Content-Transfer-Encoding: base64", "", Convert.ToBase64String( Encoding.UTF8.GetBytes( "first line\nsecond" ) ),
-			"--outer--", "" );
+			"Content-Transfer-Encoding: base64", "",
+			Convert.ToBase64String( Encoding.UTF8.GetBytes( Notes ), Base64FormattingOptions.InsertLineBreaks ), "--outer--", "" );
 
 		private const string Tree = @"Encoded Message
 Decoded MIME Message - ""Quarterly figures""
@@ -62,7 +65,7 @@ Decoded MIME Message - ""Quarterly figures""
 				form.Show( );
 				var tree = form.Controls.OfType<TreeView>( ).Single( );
 				Assert.Equal( string.Format( Tree, Attachment ), Dump( tree.Nodes, false ) );
-				Assert.Equal( "first line\nsecond", File.ReadAllText( Attachment ) );
+				Assert.Equal( Notes, File.ReadAllText( Attachment ) );
 
 				var root = tree.Nodes[1];
 				Assert.Equal( Eml, Select( form, tree.Nodes[0], "As Sent/Received by Email Servers..." ) );
@@ -76,7 +79,7 @@ Decoded MIME Message - ""Quarterly figures""
 				Assert.Equal( "Café at ten?", Select( form, inner, "Message Text..." ) );
 				Assert.Contains( "boundary=\"inner\"", Select( form, inner.Nodes[0], "Mail Headers..." ) );
 				Assert.Equal( "", Select( form, inner.Nodes[1].Nodes[1], "Individual MIME Part..." ) );
-				Assert.Equal( "first line\nsecond", Select( form, root.Nodes[4], "Message Attachment \"securemail-notes.txt\"..." ) );
+				Assert.Equal( Notes, Select( form, root.Nodes[4], "Message Attachment \"securemail-notes.txt\"..." ) );
 				form.Close( );
 			}
 		}

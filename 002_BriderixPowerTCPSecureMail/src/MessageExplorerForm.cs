@@ -343,7 +343,7 @@ namespace Briderix.PowerTCP.SecureMail
 						// Show the content of text attachments
 						SegmentedStream segmentedContent = new SegmentedStream(attachment.Content);
 						while (segmentedContent.Position < segmentedContent.Length)
-							tmpNode.Tag = segmentedContent.Read(8192);
+							tmpNode.Tag += segmentedContent.Read(8192);
 					}
 				}
 
