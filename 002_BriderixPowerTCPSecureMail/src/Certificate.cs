@@ -14,7 +14,10 @@ namespace Briderix.PowerTCP.SecureMail
 			this.certificate = certificate;
 		}
 
-		/// <summary>The subject's simple name (its common name, else its e-mail or DNS name).</summary>
+		/// <summary>
+		/// The subject's simple name: its common name, else its organisational unit, organisation or e-mail
+		/// address, else the first part Subject lists (for an empty subject, the alternative name's e-mail).
+		/// </summary>
 		public string Name
 		{
 			get { return this.certificate.GetNameInfo(X509NameType.SimpleName, false); }
