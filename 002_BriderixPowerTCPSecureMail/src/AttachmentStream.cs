@@ -13,7 +13,7 @@ namespace Briderix.PowerTCP.SecureMail
 
 		protected AttachmentStream(string fileName, byte[] content)
 		{
-			this.fileName = fileName ?? "";
+			this.fileName = fileName == null ? "" : fileName;
 			this.content = content;
 		}
 
@@ -60,7 +60,11 @@ namespace Briderix.PowerTCP.SecureMail
 		private static string FileNameOf(MimeEntity entity)
 		{
 			MimePart part = entity as MimePart;
-			return part != null ? part.FileName : entity.ContentDisposition?.FileName;
+			if (part != null)
+				return part.FileName;
+			if (entity.ContentDisposition == null)
+				return null;
+			return entity.ContentDisposition.FileName;
 		}
 
 		private static byte[] Decode(MimeEntity entity)
@@ -69,9 +73,16 @@ namespace Briderix.PowerTCP.SecureMail
 			MemoryStream stream = new MemoryStream();
 			MimePart part = entity as MimePart;
 			if (part != null)
-				part.Content?.DecodeTo(stream);
+			{
+				if (part.Content != null)
+					part.Content.DecodeTo(stream);
+			}
 			else
-				((MessagePart)entity).Message?.WriteTo(stream);
+			{
+				MessagePart attached = (MessagePart)entity;
+				if (attached.Message != null)
+					attached.Message.WriteTo(stream);
+			}
 			return stream.ToArray();
 		}
 	}

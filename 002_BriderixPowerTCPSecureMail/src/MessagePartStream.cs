@@ -1,5 +1,6 @@
 namespace Briderix.PowerTCP.SecureMail
 {
+	using System.IO;
 	using MimeKit;
 
 	/// <summary>
@@ -23,7 +24,12 @@ namespace Briderix.PowerTCP.SecureMail
 		/// <summary>The header of the part.</summary>
 		public string Header
 		{
-			get { return MessageStream.HeaderOf(MessageStream.Encode(stream => this.part.WriteTo(MessageStream.Format, stream))); }
+			get
+			{
+				MemoryStream stream = new MemoryStream();
+				this.part.WriteTo(MessageStream.Format, stream);
+				return MessageStream.HeaderOf(MessageStream.TextOf(stream));
+			}
 		}
 
 		/// <summary>
@@ -34,7 +40,9 @@ namespace Briderix.PowerTCP.SecureMail
 			TextPart text = this.part as TextPart;
 			if (text != null)
 				return text.Text;
-			return MessageStream.Encode(stream => this.part.Content.WriteTo(stream));
+			MemoryStream stream = new MemoryStream();
+			this.part.Content.WriteTo(stream);
+			return MessageStream.TextOf(stream);
 		}
 	}
 }

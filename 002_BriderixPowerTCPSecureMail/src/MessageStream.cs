@@ -1,9 +1,7 @@
 namespace Briderix.PowerTCP.SecureMail
 {
-	using System;
 	using System.Collections.Generic;
 	using System.IO;
-	using System.Linq;
 	using System.Text;
 	using MimeKit;
 
@@ -37,10 +35,12 @@ namespace Briderix.PowerTCP.SecureMail
 		private MessageStream(MimeMessage message, MimeEntity entity)
 		{
 			this.message = message;
-			this.entity = entity ?? message.Body;
+			this.entity = entity == null ? message.Body : entity;
 
 			// A multipart hands on its children; any other body is the message's only part.
-			IEnumerable<MimeEntity> children = this.entity as Multipart ?? (IEnumerable<MimeEntity>)new[] { this.entity };
+			IEnumerable<MimeEntity> children = this.entity as Multipart;
+			if (children == null)
+				children = new MimeEntity[] { this.entity };
 			foreach (MimeEntity child in children)
 			{
 				MimePart part = child as MimePart;
@@ -57,7 +57,12 @@ namespace Briderix.PowerTCP.SecureMail
 		/// <summary>The Subject of the message ("" for a nested part).</summary>
 		public string Subject
 		{
-			get { return this.message == null ? "" : this.message.Subject ?? ""; }
+			get
+			{
+				if (this.message == null || this.message.Subject == null)
+					return "";
+				return this.message.Subject;
+			}
 		}
 
 		/// <summary>The decoded text: the first plain text part, else the first text part.</summary>
@@ -65,8 +70,9 @@ namespace Briderix.PowerTCP.SecureMail
 		{
 			get
 			{
-				List<TextPart> texts = TextParts(this.entity).ToList();
-				TextPart text = texts.FirstOrDefault(t => t.IsPlain) ?? texts.FirstOrDefault();
+				TextPart text = FirstText(this.entity, true);
+				if (text == null)
+					text = FirstText(this.entity, false);
 				return text == null ? "" : text.Text;
 			}
 		}
@@ -90,7 +96,11 @@ namespace Briderix.PowerTCP.SecureMail
 		/// <summary>The MIME boundary of a multipart ("" for a single part).</summary>
 		public string MimeBoundary
 		{
-			get { Multipart multipart = this.entity as Multipart; return multipart == null ? "" : multipart.Boundary; }
+			get
+			{
+				Multipart multipart = this.entity as Multipart;
+				return multipart == null ? "" : multipart.Boundary;
+			}
 		}
 
 		/// <summary>The in-line parts, simple and complex.</summary>
@@ -122,13 +132,14 @@ namespace Briderix.PowerTCP.SecureMail
 		/// </summary>
 		public override string ToString()
 		{
-			return Encode(Store);
+			MemoryStream stream = new MemoryStream();
+			Store(stream);
+			return TextOf(stream);
 		}
 
-		internal static string Encode(Action<Stream> write)
+		/// <summary>The text written to the stream.</summary>
+		internal static string TextOf(MemoryStream stream)
 		{
-			MemoryStream stream = new MemoryStream();
-			write(stream);
 			return Encoding.UTF8.GetString(stream.ToArray());
 		}
 
@@ -139,13 +150,24 @@ namespace Briderix.PowerTCP.SecureMail
 			return end < 0 ? encoded : encoded.Substring(0, end + 2);
 		}
 
-		private static IEnumerable<TextPart> TextParts(MimeEntity entity)
+		/// <summary>The first in-line text part in the entity's tree (the first plain one when plain is set).</summary>
+		private static TextPart FirstText(MimeEntity entity, bool plain)
 		{
 			Multipart multipart = entity as Multipart;
 			if (multipart != null)
-				return multipart.SelectMany(TextParts);
+			{
+				foreach (MimeEntity child in multipart)
+				{
+					TextPart found = FirstText(child, plain);
+					if (found != null)
+						return found;
+				}
+				return null;
+			}
 			TextPart text = entity as TextPart;
-			return text != null && !text.IsAttachment ? new[] { text } : new TextPart[0];
+			if (text != null && !text.IsAttachment && (text.IsPlain || !plain))
+				return text;
+			return null;
 		}
 	}
 
