@@ -273,6 +273,12 @@ namespace Tests
 			calendar.SelectedDateRanges.Clear( );
 			calendar.SelectedDateRanges.Add( Monday.AddDays( 5 ), Monday.AddDays( 6 ) );
 			Assert.Equal( new[] { At( 0, 0 ) }, Dates( dayView.VisibleDays ) );
+
+			// added out of date order and overlapping: the days come once each, in date order
+			dayView.MaximumVisibleDays = 0;
+			calendar.SelectedDateRanges.Add( Monday.AddDays( 7 ), Monday.AddDays( 8 ) );
+			calendar.SelectedDateRanges.Add( Monday.AddDays( 2 ), Monday.AddDays( 7 ) );
+			Assert.Equal( new[] { At( 2, 0 ), At( 3, 0 ), At( 4, 0 ), At( 7, 0 ), At( 8, 0 ) }, Dates( dayView.VisibleDays ) );
 		}
 
 		[Fact]
