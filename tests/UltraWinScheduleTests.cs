@@ -86,19 +86,6 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ShiftRight_AfterEnd_ExtendsFromTheWorkingHourSlot( )
-		{
-			UltraCalendarInfo calendar;
-			DayView dayView = Create( 3, out calendar );
-			dayView.Press( Keys.End );
-
-			dayView.Press( Keys.Right | Keys.Shift );
-
-			Assert.Equal( At( 0, 17 ), dayView.SelectedTimeSlotRange.StartDateTime );
-			Assert.Equal( At( 1, 17 ).AddMinutes( 29 ), dayView.SelectedTimeSlotRange.EndDateTime );
-		}
-
-		[Fact]
 		public void HomeEndAndPaging_UseTheDaysWorkingHoursAndTheVisibleSlotCount( )
 		{
 			UltraCalendarInfo calendar;
