@@ -1,6 +1,6 @@
-// Plain stand-in for the rest of the day view control: the state and members its keyboard
-// actions (UltraDayView.cs) use, a simple layout of one column per visible day (or per day and
-// owner when grouped) and the selection manager its selection strategies work through.
+// Plain stand-in for the rest of the day view control: the state, events and members its keyboard
+// actions (UltraDayView.cs) use, and a simple layout of one column per visible day (or per day and
+// owner when grouped).
 using System;
 using System.Collections;
 using System.Drawing;
