@@ -23,7 +23,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		public string LongDescription
 		{
 			get { return this.longDescription; }
-			set { this.longDescription = value; }
 		}
 
 		/// <summary>

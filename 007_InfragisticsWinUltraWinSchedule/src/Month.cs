@@ -8,12 +8,10 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </summary>
 	public partial class Month
 	{
-		private readonly UltraCalendarInfo calendarInfo;
 		private readonly DateTime firstDate;
 
-		internal Month( UltraCalendarInfo calendarInfo, DateTime date )
+		internal Month( DateTime date )
 		{
-			this.calendarInfo = calendarInfo;
 			this.firstDate = new DateTime( date.Year, date.Month, 1 );
 		}
 
@@ -23,14 +21,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		public DateTime FirstDate
 		{
 			get { return this.firstDate; }
-		}
-
-		/// <summary>
-		/// The calendar the month belongs to.
-		/// </summary>
-		public UltraCalendarInfo CalendarInfo
-		{
-			get { return this.calendarInfo; }
 		}
 	}
 }

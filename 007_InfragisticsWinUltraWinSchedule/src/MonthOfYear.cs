@@ -17,20 +17,11 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// The month's number, 1 to 12.
-		/// </summary>
-		public int Month
-		{
-			get { return this.month; }
-		}
-
-		/// <summary>
 		/// The name of the month; null for the culture's name.
 		/// </summary>
 		public string LongDescription
 		{
 			get { return this.longDescription; }
-			set { this.longDescription = value; }
 		}
 
 		/// <summary>

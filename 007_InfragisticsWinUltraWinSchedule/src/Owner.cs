@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	{
 		private readonly string key;
 		private readonly string name;
-		private bool visible = true;
+		private readonly bool visible = true;
 
 		/// <summary>
 		/// Creates an owner identified by <paramref name="key"/>.
@@ -43,7 +43,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		public bool Visible
 		{
 			get { return this.visible; }
-			set { this.visible = value; }
 		}
 	}
 }

@@ -10,14 +10,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	public partial class SelectedAppointmentsCollection : CollectionBase
 	{
 		/// <summary>
-		/// The selected appointment at <paramref name="index"/>.
-		/// </summary>
-		public Appointment this[ int index ]
-		{
-			get { return (Appointment)this.InnerList[ index ]; }
-		}
-
-		/// <summary>
 		/// Selects <paramref name="appointment"/>.
 		/// </summary>
 		public void Add( Appointment appointment )

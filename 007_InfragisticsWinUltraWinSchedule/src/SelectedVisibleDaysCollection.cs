@@ -10,14 +10,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	public partial class SelectedVisibleDaysCollection : CollectionBase
 	{
 		/// <summary>
-		/// The selected day at <paramref name="index"/>.
-		/// </summary>
-		public VisibleDay this[ int index ]
-		{
-			get { return (VisibleDay)this.InnerList[ index ]; }
-		}
-
-		/// <summary>
 		/// Selects <paramref name="day"/>.
 		/// </summary>
 		public void Add( VisibleDay day )

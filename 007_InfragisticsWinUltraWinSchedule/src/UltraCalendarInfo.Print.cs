@@ -93,7 +93,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		public Month GetMonth( DateTime date )
 		{
-			return new Month( this, date );
+			return new Month( date );
 		}
 
 		/// <summary>
@@ -101,7 +101,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		public Month GetMonth( int month, int year )
 		{
-			return new Month( this, new DateTime( year, month, 1 ) );
+			return new Month( new DateTime( year, month, 1 ) );
 		}
 
 		/// <summary>

@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 	/// </summary>
 	internal partial class CalendarDetailItem : PrintItem
 	{
-		internal CalendarDetailItem( Appointment appointment, PrintManager printManager ) : base( appointment, printManager )
+		internal CalendarDetailItem( Appointment appointment, PrintManager printManager ) : base( appointment )
 		{
 		}
 

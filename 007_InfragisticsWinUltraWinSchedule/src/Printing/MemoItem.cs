@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 	/// </summary>
 	internal partial class MemoItem : PrintItem
 	{
-		internal MemoItem( Appointment appointment, PrintManager printManager ) : base( appointment, printManager )
+		internal MemoItem( Appointment appointment, PrintManager printManager ) : base( appointment )
 		{
 		}
 

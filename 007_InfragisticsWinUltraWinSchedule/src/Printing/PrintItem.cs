@@ -9,24 +9,16 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 	internal abstract partial class PrintItem
 	{
 		private readonly Appointment appointment;
-		private readonly PrintManager printManager;
 
-		protected PrintItem( Appointment appointment, PrintManager printManager )
+		protected PrintItem( Appointment appointment )
 		{
 			this.appointment = appointment;
-			this.printManager = printManager;
 		}
 
 		/// <summary>The appointment.</summary>
 		internal Appointment Appointment
 		{
 			get { return this.appointment; }
-		}
-
-		/// <summary>The print manager that laid the entry out.</summary>
-		internal PrintManager PrintManager
-		{
-			get { return this.printManager; }
 		}
 	}
 }

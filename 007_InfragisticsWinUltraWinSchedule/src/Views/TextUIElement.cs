@@ -25,14 +25,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// The text shown.
-		/// </summary>
-		internal string Text
-		{
-			get { return this.text; }
-		}
-
-		/// <summary>
 		/// The border drawn around the text.
 		/// </summary>
 		public override UIElementBorderStyle BorderStyle
