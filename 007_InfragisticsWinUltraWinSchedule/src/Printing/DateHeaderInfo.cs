@@ -13,31 +13,108 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 		private readonly PrintManager printManager;
 		private readonly DateHeaderSection section;
 
+		private DateTime							startDate;
+		private DateTime							endDate;
+		private bool								includeMonthViewMulti;
+		private bool								displayMonthViewMulti;
+		private bool								displayDateCaptions;
+		private string								captionTemplate;
+
 		internal DateHeaderInfo( PrintManager printManager, DateHeaderSection section )
 		{
 			this.printManager = printManager;
 			this.section = section;
 		}
 
-		/// <summary>The first date the header names.</summary>
-		internal DateTime StartDate { get; set; }
+		/// <summary>
+		/// The first date the header names.
+		/// </summary>
+		internal DateTime StartDate
+		{
+			get
+			{
+				return this.startDate;
+			}
+			set
+			{
+				this.startDate = value;
+			}
+		}
 
-		/// <summary>The last date the header names.</summary>
-		internal DateTime EndDate { get; set; }
+		/// <summary>
+		/// The last date the header names.
+		/// </summary>
+		internal DateTime EndDate
+		{
+			get
+			{
+				return this.endDate;
+			}
+			set
+			{
+				this.endDate = value;
+			}
+		}
 
-		/// <summary>True when the header has room for a month calendar.</summary>
-		internal bool IncludeMonthViewMulti { get; set; }
+		/// <summary>
+		/// True when the header has room for a month calendar.
+		/// </summary>
+		internal bool IncludeMonthViewMulti
+		{
+			get
+			{
+				return this.includeMonthViewMulti;
+			}
+			set
+			{
+				this.includeMonthViewMulti = value;
+			}
+		}
 
-		/// <summary>True when the header's month calendar is drawn.</summary>
-		internal bool DisplayMonthViewMulti { get; set; }
+		/// <summary>
+		/// True when the header's month calendar is drawn.
+		/// </summary>
+		internal bool DisplayMonthViewMulti
+		{
+			get
+			{
+				return this.displayMonthViewMulti;
+			}
+			set
+			{
+				this.displayMonthViewMulti = value;
+			}
+		}
 
-		/// <summary>True when the header's captions are drawn.</summary>
-		internal bool DisplayDateCaptions { get; set; }
+		/// <summary>
+		/// True when the header's captions are drawn.
+		/// </summary>
+		internal bool DisplayDateCaptions
+		{
+			get
+			{
+				return this.displayDateCaptions;
+			}
+			set
+			{
+				this.displayDateCaptions = value;
+			}
+		}
 
 		/// <summary>
 		/// A format whose {0} takes the caption (null for the caption alone).
 		/// </summary>
-		internal string CaptionTemplate { get; set; }
+		internal string CaptionTemplate
+		{
+			get
+			{
+				return this.captionTemplate;
+			}
+			set
+			{
+				this.captionTemplate = value;
+			}
+		}
 
 		/// <summary>
 		/// The caption: the dates, through the caption template.

@@ -14,6 +14,19 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 		private int currentPageInLogicalPage = 1;
 		private int pageInProgress = 1;
 
+		private DateTime[]							datesToPrint;
+		private int									dateIndex;
+		private int									currentOwnerIndex;
+		private bool								hasMorePagesToPrint;
+		private Appointment[]						appointments;
+		private int									appointmentIndex;
+		private string								appointmentDescriptionRemaining;
+		private MemoField							lastPrintedMemoField;
+		private DateTime							currentPageStartDate;
+		private DateTime							currentPageEndDate;
+		private int									currentPageFirstOwnerIndex;
+		private int									currentPageLastOwnerIndex;
+
 		internal PrintPageInfo( int pagesPerLogicalPage )
 		{
 			this.pagesPerLogicalPage = pagesPerLogicalPage;
@@ -23,45 +36,189 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 
 		#region Position
 
-		/// <summary>The dates to print, in order.</summary>
-		internal DateTime[] DatesToPrint { get; set; }
+		/// <summary>
+		/// The dates to print, in order.
+		/// </summary>
+		internal DateTime[] DatesToPrint
+		{
+			get
+			{
+				return this.datesToPrint;
+			}
+			set
+			{
+				this.datesToPrint = value;
+			}
+		}
 
-		/// <summary>The index in DatesToPrint of the next date to print.</summary>
-		internal int DateIndex { get; set; }
+		/// <summary>
+		/// The index in DatesToPrint of the next date to print.
+		/// </summary>
+		internal int DateIndex
+		{
+			get
+			{
+				return this.dateIndex;
+			}
+			set
+			{
+				this.dateIndex = value;
+			}
+		}
 
-		/// <summary>The index among the visible owners of the next owner to print.</summary>
-		internal int CurrentOwnerIndex { get; set; }
+		/// <summary>
+		/// The index among the visible owners of the next owner to print.
+		/// </summary>
+		internal int CurrentOwnerIndex
+		{
+			get
+			{
+				return this.currentOwnerIndex;
+			}
+			set
+			{
+				this.currentOwnerIndex = value;
+			}
+		}
 
-		/// <summary>True while another page follows.</summary>
-		internal bool HasMorePagesToPrint { get; set; }
+		/// <summary>
+		/// True while another page follows.
+		/// </summary>
+		internal bool HasMorePagesToPrint
+		{
+			get
+			{
+				return this.hasMorePagesToPrint;
+			}
+			set
+			{
+				this.hasMorePagesToPrint = value;
+			}
+		}
 
-		/// <summary>The appointments being printed (a memo's, or a calendar details date's).</summary>
-		internal Appointment[] Appointments { get; set; }
+		/// <summary>
+		/// The appointments being printed (a memo's, or a calendar details date's).
+		/// </summary>
+		internal Appointment[] Appointments
+		{
+			get
+			{
+				return this.appointments;
+			}
+			set
+			{
+				this.appointments = value;
+			}
+		}
 
-		/// <summary>The index in Appointments of the next appointment to print.</summary>
-		internal int AppointmentIndex { get; set; }
+		/// <summary>
+		/// The index in Appointments of the next appointment to print.
+		/// </summary>
+		internal int AppointmentIndex
+		{
+			get
+			{
+				return this.appointmentIndex;
+			}
+			set
+			{
+				this.appointmentIndex = value;
+			}
+		}
 
-		/// <summary>The rest of a description split at the end of the last page, or null.</summary>
-		internal string AppointmentDescriptionRemaining { get; set; }
+		/// <summary>
+		/// The rest of a description split at the end of the last page, or null.
+		/// </summary>
+		internal string AppointmentDescriptionRemaining
+		{
+			get
+			{
+				return this.appointmentDescriptionRemaining;
+			}
+			set
+			{
+				this.appointmentDescriptionRemaining = value;
+			}
+		}
 
-		/// <summary>The last memo field printed of a split appointment; Description when none is split.</summary>
-		internal MemoField LastPrintedMemoField { get; set; }
+		/// <summary>
+		/// The last memo field printed of a split appointment; Description when none is split.
+		/// </summary>
+		internal MemoField LastPrintedMemoField
+		{
+			get
+			{
+				return this.lastPrintedMemoField;
+			}
+			set
+			{
+				this.lastPrintedMemoField = value;
+			}
+		}
 
 		#endregion // Position
 
 		#region Current Page
 
-		/// <summary>The first date the page shows.</summary>
-		internal DateTime CurrentPageStartDate { get; set; }
+		/// <summary>
+		/// The first date the page shows.
+		/// </summary>
+		internal DateTime CurrentPageStartDate
+		{
+			get
+			{
+				return this.currentPageStartDate;
+			}
+			set
+			{
+				this.currentPageStartDate = value;
+			}
+		}
 
-		/// <summary>The last date the page shows.</summary>
-		internal DateTime CurrentPageEndDate { get; set; }
+		/// <summary>
+		/// The last date the page shows.
+		/// </summary>
+		internal DateTime CurrentPageEndDate
+		{
+			get
+			{
+				return this.currentPageEndDate;
+			}
+			set
+			{
+				this.currentPageEndDate = value;
+			}
+		}
 
-		/// <summary>The index of the first visible owner the page shows.</summary>
-		internal int CurrentPageFirstOwnerIndex { get; set; }
+		/// <summary>
+		/// The index of the first visible owner the page shows.
+		/// </summary>
+		internal int CurrentPageFirstOwnerIndex
+		{
+			get
+			{
+				return this.currentPageFirstOwnerIndex;
+			}
+			set
+			{
+				this.currentPageFirstOwnerIndex = value;
+			}
+		}
 
-		/// <summary>The index of the last visible owner the page shows.</summary>
-		internal int CurrentPageLastOwnerIndex { get; set; }
+		/// <summary>
+		/// The index of the last visible owner the page shows.
+		/// </summary>
+		internal int CurrentPageLastOwnerIndex
+		{
+			get
+			{
+				return this.currentPageLastOwnerIndex;
+			}
+			set
+			{
+				this.currentPageLastOwnerIndex = value;
+			}
+		}
 
 		#endregion // Current Page
 
