@@ -6,7 +6,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	public partial class DayOfWeek
 	{
 		private bool visible = true;
-		private string longDescription;
 
 		/// <summary>
 		/// False to leave the day of the week out of printed weeks and months.
@@ -18,19 +17,11 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// The name of the day; null for the culture's name.
-		/// </summary>
-		public string LongDescription
-		{
-			get { return this.longDescription; }
-		}
-
-		/// <summary>
-		/// The name of the day: LongDescription, or the current culture's name of the day.
+		/// The current culture's name of the day.
 		/// </summary>
 		public string LongDescriptionResolved
 		{
-			get { return this.longDescription ?? System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetDayName( this.DayOfTheWeek ); }
+			get { return System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetDayName( this.DayOfTheWeek ); }
 		}
 
 		/// <summary>

@@ -9,7 +9,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	public partial class MonthOfYear
 	{
 		private readonly int month;
-		private string longDescription;
 
 		internal MonthOfYear( int month )
 		{
@@ -17,19 +16,11 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// The name of the month; null for the culture's name.
-		/// </summary>
-		public string LongDescription
-		{
-			get { return this.longDescription; }
-		}
-
-		/// <summary>
-		/// The name of the month: LongDescription, or the current culture's name of the month.
+		/// The current culture's name of the month.
 		/// </summary>
 		public string LongDescriptionResolved
 		{
-			get { return this.longDescription ?? System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName( this.month ); }
+			get { return System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName( this.month ); }
 		}
 	}
 }
