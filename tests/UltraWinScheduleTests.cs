@@ -325,7 +325,7 @@ namespace Tests
 			public bool Notes;
 			public TimeSlotInterval Interval;
 			public int FirstSlot, SlotHeight, DayViewHeight;
-			public DateTime[] DayViewDates;
+			public DateTime[] DayViewDates, MonthViewDates;
 			public WeekDisplayMode WeekMode;
 			public CalendarDetailItem[] Details;
 			public MemoItem[] Memos;
@@ -366,7 +366,10 @@ namespace Tests
 				if ( page.Holders.Contains( SchedulePlaceHolderType.WeekView ) )
 					page.WeekMode = pm.WeekView.WeekDisplayMode;
 				else if ( page.Holders.Contains( SchedulePlaceHolderType.MonthViewSingle ) )
+				{
 					page.WeekMode = pm.MonthViewSingle.WeekDisplayMode;
+					page.MonthViewDates = ( (IUltraControlElement)pm.MonthViewSingle ).MainUIElement.ChildElements.OfType<DayUIElement>( ).Select( d => d.Date ).Distinct( ).ToArray( );
+				}
 				this.Pages.Add( page );
 			}
 		}
@@ -477,6 +480,12 @@ namespace Tests
 			document.WeeklyLayoutStyle = WeeklyLayoutStyle.DayView;
 			Print( document );
 			Assert.Equal( Enumerable.Range( -1, 7 ).Select( i => Monday.AddDays( i ) ), document.Pages[ 0 ].DayViewDates );
+
+			// the month view layout draws the page's one week
+			document = Create( SchedulePrintStyle.Weekly );
+			document.WeeklyLayoutStyle = WeeklyLayoutStyle.MonthView;
+			Print( document );
+			Assert.Equal( Enumerable.Range( -1, 7 ).Select( i => Monday.AddDays( i ) ), document.Pages[ 0 ].MonthViewDates );
 
 			document = Create( SchedulePrintStyle.Monthly );
 			document.PrintRange = SchedulePrintRange.SpecifiedDateRange;

@@ -487,15 +487,22 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		/// <summary>
 		/// Called for each schedule view the print job creates, before the job reads its settings:
-		/// it shows the document's calendar. Override to change the view's settings (such as the
-		/// day view's grouping or time slot interval) for printing.
+		/// it shows the document's calendar, and a month view of a Weekly job shows one week.
+		/// Override to change the view's settings (such as the day view's grouping or time slot
+		/// interval) for printing.
 		/// </summary>
 		protected internal virtual void OnScheduleControlCreated( UltraScheduleControlBase control )
 		{
 			control.CalendarInfo = this.CalendarInfo;
 
 			if ( control is UltraMonthViewSingleBase )
+			{
 				( (UltraMonthViewSingleBase)control ).CompressWeekends = this.CompressWeekendsResolved;
+
+				// a Weekly page prints one week; a Monthly page sets its own number of weeks
+				if ( this.printStyle == SchedulePrintStyle.Weekly )
+					( (UltraMonthViewSingleBase)control ).VisibleWeeks = 1;
+			}
 		}
 
 		private TimeSpan GetWorkDayTime( bool start )
