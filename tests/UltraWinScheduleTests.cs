@@ -390,7 +390,7 @@ namespace Tests
 
 			AppointmentRecurrence weekdays = new AppointmentRecurrence { PatternFrequency = RecurrencePatternFrequency.Daily, PatternDaysOfWeek = RecurrencePatternDaysOfWeek.AllWeekdays,
 				OccurrenceStartTime = At( 0, 12 ), OccurrenceDuration = TimeSpan.FromMinutes( 30 ) };
-			calendar.Appointments.Add( new Appointment( At( 0, 12 ), At( 0, 12.5 ) ) { Subject = "Lunch", Owner = bob, Recurrence = weekdays } );
+			calendar.Appointments.Add( new Appointment( At( 0, 12 ), At( 0, 12.5 ) ) { Subject = "Lunch", Owner = bob, Description = "About Lunch", Recurrence = weekdays } );
 			calendar.ActiveDay = calendar.GetDay( Monday );
 			calendar.SelectedDateRanges.Add( Monday, Monday.AddDays( 4 ) );
 
@@ -565,8 +565,8 @@ namespace Tests
 			Assert.Equal( string.Format( "{0:t} - {1:t}", At( 0, 9 ), At( 0, 10 ) ), monday[ 0 ].TimeRange );
 			Assert.Equal( "About Standup", monday[ 0 ].Description );
 			Assert.NotNull( monday[ 0 ].DateHeader );
-			// the recurring appointment's description is printed on its first day only
-			Assert.NotEqual( monday[ 1 ].Description, document.Pages[ 1 ].Details.Single( i => i.AppointmentInfo == "Lunch" ).Description );
+			// each occurrence of the recurring appointment prints its description
+			Assert.All( document.Pages, p => Assert.Equal( "About Lunch", p.Details.Single( i => i.AppointmentInfo == "Lunch" ).Description ) );
 
 			document = Create( SchedulePrintStyle.CalendarDetails );
 			Appointment standup = document.CalendarInfo.Appointments[ 0 ];
@@ -608,7 +608,7 @@ namespace Tests
 			document.EndDate = Monday.AddDays( 4 );
 			document.Pages.Clear( );
 			Print( document );
-			Assert.Equal( new[] { "Lunch", "Planning", "Retro" }, document.Pages.SelectMany( p => p.Memos ).Select( i => i.Subject ) );
+			Assert.Equal( new[] { "Lunch", "Planning", "Lunch", "Retro" }, document.Pages.SelectMany( p => p.Memos ).Select( i => i.Subject ) );
 		}
 
 		[Theory]

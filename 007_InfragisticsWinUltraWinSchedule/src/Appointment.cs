@@ -21,6 +21,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		[NonSerialized]
 		private UltraCalendarInfo calendarInfo;
 
+		[NonSerialized]
+		private Appointment recurringAppointmentRoot;
+
 		/// <summary>
 		/// Creates an appointment from <paramref name="startDateTime"/> to <paramref name="endDateTime"/>.
 		/// </summary>
@@ -111,11 +114,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		/// <summary>
 		/// The appointment whose recurrence this one belongs to: the appointment itself when it
-		/// recurs, else null.
+		/// recurs, the recurring appointment of an occurrence, else null.
 		/// </summary>
 		public Appointment RecurringAppointmentRoot
 		{
-			get { return null != this.recurrence ? this : null; }
+			get { return null != this.recurrence ? this : this.recurringAppointmentRoot; }
 		}
 
 		/// <summary>
@@ -132,6 +135,20 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal void InitCalendarInfo( UltraCalendarInfo calendarInfo )
 		{
 			this.calendarInfo = calendarInfo;
+		}
+
+		/// <summary>
+		/// The occurrence of this recurring appointment on <paramref name="date"/>: a copy at this
+		/// appointment's times of day, without the recurrence, whose root is this appointment.
+		/// </summary>
+		internal Appointment CreateOccurrence( DateTime date )
+		{
+			Appointment occurrence = (Appointment)this.MemberwiseClone( );
+			occurrence.startDateTime = date.Date + this.startDateTime.TimeOfDay;
+			occurrence.endDateTime = occurrence.startDateTime + ( this.endDateTime - this.startDateTime );
+			occurrence.recurrence = null;
+			occurrence.recurringAppointmentRoot = this;
+			return occurrence;
 		}
 
 		/// <summary>

@@ -122,8 +122,8 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		/// <summary>
 		/// The appointments that fall on a date from <paramref name="startDate"/> to
-		/// <paramref name="endDate"/>: those whose time overlaps the dates, and recurring ones with
-		/// an occurrence in them; ordered by start.
+		/// <paramref name="endDate"/>: those whose time overlaps the dates, and for a recurring one
+		/// its occurrence on each of the dates it occurs on; ordered by start.
 		/// </summary>
 		public AppointmentsSubsetCollection GetAppointmentsInRange( DateTime startDate, DateTime endDate )
 		{
@@ -133,24 +133,22 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			foreach ( Appointment appt in this.Appointments )
 			{
-				bool inRange = false;
-
 				if ( null != appt.Recurrence && this.allowRecurringAppointments )
 				{
-					for ( DateTime date = first; date <= last && !inRange; date = date.AddDays( 1 ) )
-						inRange = appt.Recurrence.OccursOn( date, appt.StartDateTime );
+					for ( DateTime date = first; date <= last; date = date.AddDays( 1 ) )
+					{
+						if ( appt.Recurrence.OccursOn( date, appt.StartDateTime ) )
+							list.Add( appt.CreateOccurrence( date ) );
+					}
 				}
-				else
+				else if ( appt.StartDateTime < last.AddDays( 1 ) &&
+					( appt.EndDateTime > first || ( appt.EndDateTime == appt.StartDateTime && appt.StartDateTime >= first ) ) )
 				{
-					inRange = appt.StartDateTime < last.AddDays( 1 ) &&
-						( appt.EndDateTime > first || ( appt.EndDateTime == appt.StartDateTime && appt.StartDateTime >= first ) );
-				}
-
-				if ( inRange )
 					list.Add( appt );
+				}
 			}
 
-			list.Sort( new AppointmentStartComparer( first ) );
+			list.Sort( new AppointmentStartComparer( ) );
 			return new AppointmentsSubsetCollection( list );
 		}
 
@@ -189,26 +187,13 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		#region AppointmentStartComparer
 
-		// orders appointments by start; a recurring one counts as starting at its time of day on
-		// the first date of the range
+		// orders appointments by start, then by subject
 		private class AppointmentStartComparer : IComparer
 		{
-			private readonly DateTime rangeStart;
-
-			internal AppointmentStartComparer( DateTime rangeStart )
-			{
-				this.rangeStart = rangeStart;
-			}
-
 			public int Compare( object x, object y )
 			{
-				int result = this.GetStart( (Appointment)x ).CompareTo( this.GetStart( (Appointment)y ) );
+				int result = ( (Appointment)x ).StartDateTime.CompareTo( ( (Appointment)y ).StartDateTime );
 				return result != 0 ? result : string.Compare( ( (Appointment)x ).Subject, ( (Appointment)y ).Subject, StringComparison.CurrentCulture );
-			}
-
-			private DateTime GetStart( Appointment appt )
-			{
-				return null != appt.Recurrence ? this.rangeStart + appt.StartDateTime.TimeOfDay : appt.StartDateTime;
 			}
 		}
 

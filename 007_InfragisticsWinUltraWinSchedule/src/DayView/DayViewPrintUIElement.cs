@@ -94,8 +94,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 						continue;
 					}
 
-					// an occurrence of a recurring appointment keeps its time of day on this date
-					DateTime start = date + appt.StartDateTime.TimeOfDay;
+					DateTime start = appt.StartDateTime;
 					double top = ( start - date - firstSlotTime.TimeOfDay ).TotalMinutes / interval * slotHeight;
 					double height = Math.Max( slotHeight, ( appt.EndDateTime - appt.StartDateTime ).TotalMinutes / interval * slotHeight );
 					Rectangle box = Rectangle.Intersect( new Rectangle( x + TimeSlotUIElement.COLOR_BAR_WIDTH, slotsTop + (int)top, width - TimeSlotUIElement.COLOR_BAR_WIDTH, (int)height ),
