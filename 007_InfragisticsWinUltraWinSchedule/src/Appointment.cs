@@ -122,14 +122,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// The calendar that holds the appointment.
-		/// </summary>
-		public UltraCalendarInfo CalendarInfo
-		{
-			get { return this.calendarInfo; }
-		}
-
-		/// <summary>
 		/// Attaches the appointment to <paramref name="calendarInfo"/>.
 		/// </summary>
 		internal void InitCalendarInfo( UltraCalendarInfo calendarInfo )

@@ -44,14 +44,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// True when the calendar holds <paramref name="appointment"/>.
-		/// </summary>
-		public bool Contains( Appointment appointment )
-		{
-			return this.InnerList.Contains( appointment );
-		}
-
-		/// <summary>
 		/// Copies the appointments into <paramref name="array"/> from <paramref name="index"/> on.
 		/// </summary>
 		public void CopyTo( Appointment[] array, int index )
