@@ -318,7 +318,7 @@ namespace Tests
 			public bool Notes;
 			public TimeSlotInterval Interval;
 			public int FirstSlot, SlotHeight, DayViewHeight;
-			public DateTime[] DayViewDates;
+			public DateTime[] DayViewDates, MonthViewDates;
 			public WeekDisplayMode WeekMode;
 			public CalendarDetailItem[] Details;
 			public MemoItem[] Memos;
@@ -359,7 +359,10 @@ namespace Tests
 				if ( page.Holders.Contains( SchedulePlaceHolderType.WeekView ) )
 					page.WeekMode = pm.WeekView.WeekDisplayMode;
 				else if ( page.Holders.Contains( SchedulePlaceHolderType.MonthViewSingle ) )
+				{
 					page.WeekMode = pm.MonthViewSingle.WeekDisplayMode;
+					page.MonthViewDates = ( (IUltraControlElement)pm.MonthViewSingle ).MainUIElement.ChildElements.OfType<DayUIElement>( ).Select( d => d.Date ).Distinct( ).ToArray( );
+				}
 				this.Pages.Add( page );
 			}
 		}
@@ -380,7 +383,7 @@ namespace Tests
 
 			AppointmentRecurrence weekdays = new AppointmentRecurrence { PatternFrequency = RecurrencePatternFrequency.Daily, PatternDaysOfWeek = RecurrencePatternDaysOfWeek.AllWeekdays,
 				OccurrenceStartTime = At( 0, 12 ), OccurrenceDuration = TimeSpan.FromMinutes( 30 ) };
-			calendar.Appointments.Add( new Appointment( At( 0, 12 ), At( 0, 12.5 ) ) { Subject = "Lunch", Owner = bob, Recurrence = weekdays } );
+			calendar.Appointments.Add( new Appointment( At( 0, 12 ), At( 0, 12.5 ) ) { Subject = "Lunch", Owner = bob, Description = "About Lunch", Recurrence = weekdays } );
 			calendar.ActiveDay = calendar.GetDay( Monday );
 			calendar.SelectedDateRanges.Add( Monday, Monday.AddDays( 4 ) );
 
@@ -471,6 +474,12 @@ namespace Tests
 			Print( document );
 			Assert.Equal( Enumerable.Range( -1, 7 ).Select( i => Monday.AddDays( i ) ), document.Pages[ 0 ].DayViewDates );
 
+			// the month view layout draws the page's one week
+			document = Create( SchedulePrintStyle.Weekly );
+			document.WeeklyLayoutStyle = WeeklyLayoutStyle.MonthView;
+			Print( document );
+			Assert.Equal( Enumerable.Range( -1, 7 ).Select( i => Monday.AddDays( i ) ), document.Pages[ 0 ].MonthViewDates );
+
 			document = Create( SchedulePrintStyle.Monthly );
 			document.PrintRange = SchedulePrintRange.SpecifiedDateRange;
 			document.StartDate = new DateTime( 2026, 12, 20 );
@@ -549,8 +558,8 @@ namespace Tests
 			Assert.Equal( string.Format( "{0:t} - {1:t}", At( 0, 9 ), At( 0, 10 ) ), monday[ 0 ].TimeRange );
 			Assert.Equal( "About Standup", monday[ 0 ].Description );
 			Assert.NotNull( monday[ 0 ].DateHeader );
-			// the recurring appointment's description is printed on its first day only
-			Assert.NotEqual( monday[ 1 ].Description, document.Pages[ 1 ].Details.Single( i => i.AppointmentInfo == "Lunch" ).Description );
+			// each occurrence of the recurring appointment prints its description
+			Assert.All( document.Pages, p => Assert.Equal( "About Lunch", p.Details.Single( i => i.AppointmentInfo == "Lunch" ).Description ) );
 
 			document = Create( SchedulePrintStyle.CalendarDetails );
 			Appointment standup = document.CalendarInfo.Appointments[ 0 ];
@@ -592,7 +601,7 @@ namespace Tests
 			document.EndDate = Monday.AddDays( 4 );
 			document.Pages.Clear( );
 			Print( document );
-			Assert.Equal( new[] { "Lunch", "Planning", "Retro" }, document.Pages.SelectMany( p => p.Memos ).Select( i => i.Subject ) );
+			Assert.Equal( new[] { "Lunch", "Planning", "Lunch", "Retro" }, document.Pages.SelectMany( p => p.Memos ).Select( i => i.Subject ) );
 		}
 
 		[Theory]
