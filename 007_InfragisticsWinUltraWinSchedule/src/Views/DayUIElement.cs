@@ -22,6 +22,12 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.showActivity = showActivity;
 		}
 
+		/// <summary>The date shown.</summary>
+		internal DateTime Date
+		{
+			get { return this.date; }
+		}
+
 		/// <summary>The appointments shown.</summary>
 		internal Appointment[] Appointments
 		{
