@@ -10,7 +10,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	{
 		private readonly string key;
 		private readonly string name;
-		private readonly bool visible = true;
 
 		/// <summary>
 		/// Creates an owner identified by <paramref name="key"/>.
@@ -35,14 +34,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		public string NameResolved
 		{
 			get { return string.IsNullOrEmpty( this.name ) ? this.key : this.name; }
-		}
-
-		/// <summary>
-		/// True when the schedule controls show the owner.
-		/// </summary>
-		public bool Visible
-		{
-			get { return this.visible; }
 		}
 	}
 }

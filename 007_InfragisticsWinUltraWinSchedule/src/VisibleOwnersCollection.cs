@@ -5,18 +5,15 @@ using System.Collections;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>
-	/// The owners of a calendar that are visible, in order; the unassigned owner alone when no
-	/// owner is visible.
+	/// The owners of a calendar, in order (every owner is visible); the unassigned owner alone when
+	/// the calendar has none.
 	/// </summary>
 	public partial class VisibleOwnersCollection : CollectionBase
 	{
 		internal VisibleOwnersCollection( OwnersCollection owners )
 		{
 			foreach ( Owner owner in owners )
-			{
-				if ( owner.Visible )
-					this.InnerList.Add( owner );
-			}
+				this.InnerList.Add( owner );
 
 			if ( this.Count == 0 )
 				this.InnerList.Add( owners.UnassignedOwner );
@@ -31,7 +28,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// The index of <paramref name="owner"/>, or -1 when it is not visible.
+		/// The index of <paramref name="owner"/>, or -1 when it is not one of them.
 		/// </summary>
 		public int IndexOf( Owner owner )
 		{
