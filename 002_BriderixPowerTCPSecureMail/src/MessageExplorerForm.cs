@@ -204,6 +204,7 @@ namespace Briderix.PowerTCP.SecureMail
 		{
 			Cursor.Current = Cursors.WaitCursor;
 			TreeView.BeginUpdate();
+			DeleteTempFiles(TreeView.Nodes);
 			TreeView.Nodes.Clear();
 
 			TreeNode EncodedNode = new TreeNode("Encoded Message");
@@ -440,8 +441,14 @@ namespace Briderix.PowerTCP.SecureMail
 			{
 				// Open a file and create a new messagestream
 				FileStream messageStream = new System.IO.FileStream(OpenFileDialog.FileName, FileMode.Open);
-				m_Message = new MessageStream(messageStream);
-				messageStream.Close();
+				try
+				{
+					m_Message = new MessageStream(messageStream);
+				}
+				finally
+				{
+					messageStream.Close();
+				}
 
 				FillTree();
 			}
@@ -461,8 +468,14 @@ namespace Briderix.PowerTCP.SecureMail
 			if (SaveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				System.IO.FileStream messageStream = new System.IO.FileStream(SaveFileDialog.FileName, FileMode.Create);
-				m_Message.Store(messageStream);
-				messageStream.Close();
+				try
+				{
+					m_Message.Store(messageStream);
+				}
+				finally
+				{
+					messageStream.Close();
+				}
 			}
 		}
 

@@ -581,7 +581,7 @@ namespace Briderix.PowerTCP.SecureMail
 				timeout = 0;
 			}
 
-			if (timeout < 1 || timeout > 65535)
+			if (timeout < 1 || timeout > 999)
 			{
 				ShowMessage("Timeout must be in the range 1 - 999");
 				return;
@@ -612,7 +612,8 @@ namespace Briderix.PowerTCP.SecureMail
 			{
 				lblClientCertName.Text = "<no certificate selected>";
 			}
-	
+
+			certListForm.Dispose();
 		}
 
 		private void chkSSLRequired_CheckedChanged(object sender, System.EventArgs e)
@@ -784,14 +785,11 @@ namespace Briderix.PowerTCP.SecureMail
 		{
 			try
 			{
-				RegistryKey appKey = 
-					Registry.CurrentUser.CreateSubKey("SOFTWARE").
-					CreateSubKey("Briderix").
-					CreateSubKey("Sample Applications").
-					CreateSubKey(APP_NAME);
-
-                appKey.SetValue(Keyname, Value);
-
+				using (RegistryKey appKey = 
+					Registry.CurrentUser.CreateSubKey("SOFTWARE\\Briderix\\Sample Applications\\" + APP_NAME))
+				{
+					appKey.SetValue(Keyname, Value);
+				}
 			}
 			catch {}
 		}
@@ -804,14 +802,11 @@ namespace Briderix.PowerTCP.SecureMail
 		{
 			try
 			{
-                RegistryKey appKey =
-                    Registry.CurrentUser.CreateSubKey("SOFTWARE").
-                    CreateSubKey("Briderix").
-                    CreateSubKey("Sample Applications").
-                    CreateSubKey(APP_NAME);
-
-                return appKey.GetValue(Keyname, DefVal);
-
+                using (RegistryKey appKey =
+                    Registry.CurrentUser.CreateSubKey("SOFTWARE\\Briderix\\Sample Applications\\" + APP_NAME))
+                {
+                    return appKey.GetValue(Keyname, DefVal);
+                }
 			}
 			catch 
 			{
