@@ -73,6 +73,11 @@ namespace Tests
 
 			// No room inside the buffer: nothing is drawn.
 			Assert.Empty( Fill( Core( ChartType.Column, true ), new Rectangle( 0, 0, 10, 300 ) ) );
+
+			// No rows or columns: an empty legend, for a pie too.
+			IChartData empty = new ChartDataArray( new double[ 0, 0 ], new string[ 0 ], new string[ 0 ] );
+			Assert.Empty( Fill( Core( ChartType.Column, true, empty ), Big ) );
+			Assert.Empty( Fill( Pie( ChartType.Pie, 10, 0, empty ), Big ) );
 		}
 
 		[Fact]

@@ -62,8 +62,8 @@ namespace Infragistics.UltraChart.Core.Layers
 
             int legendTextWidth = textPercent * rect.Width / 100;
             int legendBoxWidth = boxPercent * rect.Width / 100;
-            // This throws DivideByZeroException when count is 0.
-            int legendBoxHeight = rect.Height / count;
+            // With no entries (count 0) the height is 0 and nothing is drawn.
+            int legendBoxHeight = count == 0 ? 0 : rect.Height / count;
 
             SizeF size = Platform.GetStringSizePixels("Test String", la.Font);
             SizeF rSize = Platform.GetStringSizePixels("T", la.Font);
@@ -74,10 +74,10 @@ namespace Infragistics.UltraChart.Core.Layers
 
             string[] labels = new string[count];
 
-            // These labels only feed the average width. GetLabel(i) here uses the entry position,
-            // not rows[i], and i == count - 1 is not mapped to -1.
+            // These labels only feed the average width. Each is the label of the entry's source
+            // row, and the "others" entry's label is GetLabel(-1), as drawn below.
             for (int i = 0; i < count; i++)
-                labels[i] = GetLabel(i, la.FormatString);
+                labels[i] = GetLabel(!hasOthers ? i : (i == count - 1 ? -1 : rows[i]), la.FormatString);
 
             int avgWidth = Platform.GetStringArrayAverageSizePixels(labels, la.Font, 80);
 
@@ -152,8 +152,8 @@ namespace Infragistics.UltraChart.Core.Layers
                     }
                 }
                 box.Path = Path;
-                // This uses the entry position, not the source row index.
-                box.Row = box.Column = i;
+                // The source row, the same one the colors come from.
+                box.Row = box.Column = !hasOthers ? i : (i == count - 1 ? othersRow : rows[i]);
                 box.Caps = PCaps.Skin;
 
 
@@ -352,8 +352,8 @@ namespace Infragistics.UltraChart.Core.Layers
 
 			int legendTextWidth = textPercent * rect.Width/100;
 			int legendBoxWidth = boxPercent * rect.Width/100;
-			// This throws DivideByZeroException when the data has no rows or columns.
-			int legendBoxHeight = rect.Height/count;
+			// With no rows or columns (count 0) the height is 0 and nothing is drawn.
+			int legendBoxHeight = count == 0 ? 0 : rect.Height/count;
 
 			SizeF size = Platform.GetStringSizePixels("Test String", la.Font);
 			SizeF rSize = Platform.GetStringSizePixels("T", la.Font);
