@@ -3674,6 +3674,8 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 
 			pageInfo.HasMorePagesToPrint = pageInfo.AppointmentIndex < pageInfo.Appointments.Length;
 
+			sfTitle.Dispose();
+			sfValuesAndLabels.Dispose();
 		}
 	
 		/// <summary>
@@ -3837,10 +3839,12 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 
 					if ( totalMinuteRecurrenceDuration % 10080 == 0 )
 					{
-						if ( patternInterval == 1 )
-							return string.Format( "every {0} from {1:t} for 1 week", arg, start );
-
 						int weeks = totalMinuteRecurrenceDuration / 10080;
+						if ( patternInterval == 1 && weeks == 1 )
+							return string.Format( "every {0} from {1:t} for 1 week", arg, start );
+						if ( patternInterval == 1 )
+							return string.Format( "every {0} from {1:t} for {2} weeks", arg, start, weeks );
+
 						if ( weeks == 1 )
 							return string.Format( "every {0} weeks on {1} from {2:t} for 1 week", patternInterval, arg, start );
 						return string.Format( "every {0} weeks on {1} from {2:t} for {3} weeks", patternInterval, arg, start, weeks );
