@@ -68,9 +68,8 @@ namespace Infragistics.UltraChart.Core.Layers
             SizeF size = Platform.GetStringSizePixels("Test String", la.Font);
             SizeF rSize = Platform.GetStringSizePixels("T", la.Font);
 
-            // Each row's pitch comes from the font's line height rather than from a text width.
-            // The box side equals this height.
-            int maxTextWidth = (int)size.Height;
+            // The box side equals the font's line height.
+            int rowHeight = (int)size.Height;
 
             string[] labels = new string[count];
 
@@ -81,7 +80,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
             int avgWidth = Platform.GetStringArrayAverageSizePixels(labels, la.Font, 80);
 
-            legendTextWidth = maxTextWidth;
+            legendTextWidth = rowHeight;
 
 
             legendBoxWidth = legendTextWidth;
@@ -93,7 +92,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
             // Rows are spaced at 150% of the line height. For example, a 12 px line gives an 18 px
             // pitch.
-            maxTextWidth += maxTextWidth / 2;
+            rowHeight += rowHeight / 2;
 
             string messageString = SR.GetString("SR_27"); 
 
@@ -101,7 +100,7 @@ namespace Infragistics.UltraChart.Core.Layers
             {
                 // When the next row would pass the bottom edge, the layout starts a new column at
                 // the top.
-                if ( (maxTextWidth * currentY + maxTextWidth) > rect.Height )
+                if ( (rowHeight * currentY + rowHeight) > rect.Height )
                 {
                     // align with last row
                     // last column, quit
@@ -128,7 +127,7 @@ namespace Infragistics.UltraChart.Core.Layers
                     currentY = 0;
                 }
                 
-                Box box = new Box(new Point(rect.X + currentX, rect.Y + (maxTextWidth * currentY)), legendTextWidth, legendBoxWidth);
+                Box box = new Box(new Point(rect.X + currentX, rect.Y + (rowHeight * currentY)), legendTextWidth, legendBoxWidth);
   
                 // Colors for each entry come from its source row. The last entry, with an "others"
                 // entry, uses othersRow.
@@ -162,7 +161,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
                 if (!hasOthers)
                 {
-                    Rectangle r = new Rectangle(rect.X + currentX + legendTextWidth, rect.Y + (maxTextWidth * currentY), rect.Width - (int)rSize.Width, rect.Height);
+                    Rectangle r = new Rectangle(rect.X + currentX + legendTextWidth, rect.Y + (rowHeight * currentY), rect.Width - (int)rSize.Width, rect.Height);
                     t = new Text(r, 
 						GetLabel(i, la.FormatString),
 						new LabelStyle());
@@ -171,14 +170,14 @@ namespace Infragistics.UltraChart.Core.Layers
                 {
                     if (hasOthers && i == count - 1) // print "Others as label"
                     {
-                        Rectangle r = new Rectangle(rect.X + currentX + legendTextWidth, rect.Y + (maxTextWidth * currentY), rect.Width - (int)rSize.Width, rect.Height);
+                        Rectangle r = new Rectangle(rect.X + currentX + legendTextWidth, rect.Y + (rowHeight * currentY), rect.Width - (int)rSize.Width, rect.Height);
                         t = new Text(r, 
 							GetLabel(-1, la.FormatString),
 							new LabelStyle());
                     }
                     else
                     {
-                        Rectangle r = new Rectangle(rect.X + currentX + legendTextWidth, rect.Y + (maxTextWidth * currentY), rect.Width - (int)rSize.Width  , rect.Height);
+                        Rectangle r = new Rectangle(rect.X + currentX + legendTextWidth, rect.Y + (rowHeight * currentY), rect.Width - (int)rSize.Width  , rect.Height);
                         t = new Text(r, 
 							GetLabel(rows[i], la.FormatString),
 							new LabelStyle());
@@ -358,7 +357,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			SizeF size = Platform.GetStringSizePixels("Test String", la.Font);
 			SizeF rSize = Platform.GetStringSizePixels("T", la.Font);
 			
-			int maxTextWidth = (int)size.Height;
+			int rowHeight = (int)size.Height;
 
 			string[] labels = new string[count];
             int[] rows = new int[count];
@@ -382,7 +381,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			// Width of second column
 			int avgWidth = 5 + Platform.GetStringArrayAverageSizePixels(labels, la.Font, 100);
 
-			legendTextWidth = maxTextWidth;
+			legendTextWidth = rowHeight;
 
 			legendBoxWidth = legendTextWidth;
 			// Each column is advanced by the label width plus the box width plus this gap.
@@ -391,7 +390,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			int currentX = 0;
 			int currentY = 0;
 
-			maxTextWidth += maxTextWidth / 2; // 150% Line Half
+			rowHeight += rowHeight / 2; // 150% Line Half
 
 			string messageString = SR.GetString("SR_27");
 
@@ -403,7 +402,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 			for (int i = 0; i < count; i++)
 			{
-				if ( (maxTextWidth * currentY + maxTextWidth) > rect.Height )
+				if ( (rowHeight * currentY + rowHeight) > rect.Height )
 				{
                     // The width of the column just filled is recomputed from its own labels. A
                     // column of short labels therefore packs the next column closer.
@@ -434,7 +433,7 @@ namespace Infragistics.UltraChart.Core.Layers
                     currentColumLabels.Clear();
 				}
 				
-				Box box = new Box(new Point(rect.X + currentX, rect.Y + (maxTextWidth * currentY)), legendTextWidth, legendBoxWidth);
+				Box box = new Box(new Point(rect.X + currentX, rect.Y + (rowHeight * currentY)), legendTextWidth, legendBoxWidth);
                 box.drawColor = this.GetOutlineColor(rows[i]);
 				// Fill alpha is forced to 255 so legend boxes are opaque even when series colors
 				// are translucent.
@@ -446,7 +445,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
                 currentColumLabels.Add(labels[i]);
 
-				Rectangle r = new Rectangle(rect.X + currentX + legendTextWidth, rect.Y + (maxTextWidth * currentY),
+				Rectangle r = new Rectangle(rect.X + currentX + legendTextWidth, rect.Y + (rowHeight * currentY),
 					avgWidth, rect.Height);
 				Text t = new Text(r, labels[i], new Infragistics.UltraChart.Shared.Styles.LabelStyle());
 			    t.labelStyle.Font = la.Font;
