@@ -545,7 +545,7 @@ namespace Briderix.PowerTCP.SecureMail
 
 		private void cmdOK_Click(object sender, System.EventArgs e)
 		{
-			int p;
+			int port;
 
 			if (txtServer.Text == "")
 			{
@@ -557,14 +557,14 @@ namespace Briderix.PowerTCP.SecureMail
 			{
 				// Any parse failure, including empty text or overflow, becomes 0 so the range
 				// check below rejects it.
-				p = Convert.ToInt32(txtPort.Text);
+				port = Convert.ToInt32(txtPort.Text);
 			}
 			catch
 			{
-				p = 0;
+				port = 0;
 			}
 
-			if (p < 1 || p > 65535)
+			if (port < 1 || port > 65535)
 			{
 				ShowMessage("Port must be in the range 1 - 65535");
 				return;
