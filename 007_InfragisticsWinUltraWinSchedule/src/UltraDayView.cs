@@ -373,11 +373,11 @@ using Infragistics.Win.UltraWinSchedule.Serialization;
 			// set the two selection parameters
 			this.selectedTimeSlotRange = new SelectedTimeSlotRange(this, startDate, startDate.AddMinutes( (int)this.TimeSlotInterval - 1 ) );
 			// Read after assigning the new range, so the index refers to the working-hour slot.
-			int dateIndex = this.SelectedTimeSlotRange.StartDateTimeSlotIndex;
+			int timeSlotIndex = this.SelectedTimeSlotRange.StartDateTimeSlotIndex;
 
 			// A false result is treated as the slot already being visible, so nothing was scrolled
 			// and the day area must be repainted by hand.
-			if ( !this.EnsureTimeSlotVisible( dateIndex, false ) ) // time slot was already visible so lets make the UI update
+			if ( !this.EnsureTimeSlotVisible( timeSlotIndex, false ) ) // time slot was already visible so lets make the UI update
 			{
 				// Instead of invalidating the top, only invalidate the day area.
 				//
