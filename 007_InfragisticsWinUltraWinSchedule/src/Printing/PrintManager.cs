@@ -809,18 +809,18 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
             if (endDate > maxDate)
                 endDate = maxDate.Date;
 
-            bool[] isDayVisible = new bool[7];
+            bool[] isDayHidden = new bool[7];
             bool hasInvisibleDays = false;
 
             for (int i = 0; i < 7; i++)
             {
                 // Each entry is true when the document hides that weekday, so the loop below can
                 // skip those dates.
-                bool isVisible = !printDocument.IsDayOfWeekVisible((DayOfWeek)i);
+                bool isHidden = !printDocument.IsDayOfWeekVisible((DayOfWeek)i);
 
-                isDayVisible[i] = isVisible;
+                isDayHidden[i] = isHidden;
 
-                if (isVisible)
+                if (isHidden)
                     hasInvisibleDays = true;
             }
             
@@ -828,13 +828,13 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
             // own date.
             for (; dt <= endDate; dt = dt.AddDays(1))
             {
-                bool addDay = ensureDayIsVisible && hasInvisibleDays != false && 
-                              isDayVisible[(int)dt.DayOfWeek];
+                bool skipDay = ensureDayIsVisible && hasInvisibleDays != false && 
+                               isDayHidden[(int)dt.DayOfWeek];
 
                 if ( ensureSelectable && !calInfo.IsDateSelectable( dt ) )
-                    addDay = true;
+                    skipDay = true;
 
-                if (!addDay)
+                if (!skipDay)
                     list.Add(dt);
             }
         }
