@@ -2542,8 +2542,8 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 				!this.IsDateHeaderMonthViewMulti( (UltraMonthViewMulti)control ) )
 			{
 				// Work out the monthviewmulti scale
-				UltraMonthViewMulti control1 = ( (UltraMonthViewMulti)control );
-				Size monthViewSize = control1.GetControlSize( control1.MonthDimensions.Width, control1.MonthDimensions.Height );
+				UltraMonthViewMulti monthViewMulti = ( (UltraMonthViewMulti)control );
+				Size monthViewSize = monthViewMulti.GetControlSize( monthViewMulti.MonthDimensions.Width, monthViewMulti.MonthDimensions.Height );
 				
 				float multiX = (float)rect.Width / monthViewSize.Width;
 				float multiY = (float)rect.Height / monthViewSize.Height;
@@ -3073,17 +3073,17 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 		/// </summary>
 		private int CalculateCalDetailsLabelAreaExtent( int widthAvailable, Font labelFont, Graphics g, StringFormat sf )
 		{
-			string str0 = SR.GetString( "PrintCalendarDetailsApptTimeRangeAllDay" );
+			string allDayText = SR.GetString( "PrintCalendarDetailsApptTimeRangeAllDay" );
 
-			string tr			= SR.GetString( "PrintCalendarDetailsApptTimeRange" );
+			string timeRangeFormat = SR.GetString( "PrintCalendarDetailsApptTimeRange" );
 
 			string[] strings = new string[ 12 ];
-			strings[ 0 ] = str0;
+			strings[ 0 ] = allDayText;
 
 			for ( int i = 1; i < strings.Length; i++ )
 			{
 				DateTime dt = new DateTime( 9999, 12, 19 + i, 0, 59, 59, 999 );
-				strings[ i ] = string.Format( tr, dt, dt );
+				strings[ i ] = string.Format( timeRangeFormat, dt, dt );
 			}
 
 			int apptTimeRangeWidth = 0;
@@ -3151,10 +3151,10 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 			if ( previousIndex < 0 )
 				return true;
 
-			DateTime dt0 = appt.StartDateTime.Date;
-			DateTime dt1 = pageInfo.DatesToPrint[ previousIndex ];
+			DateTime apptStartDate = appt.StartDateTime.Date;
+			DateTime previousDate = pageInfo.DatesToPrint[ previousIndex ];
 
-			return dt1 < dt0;
+			return previousDate < apptStartDate;
 		}
 		#endregion // InitializeCalendarDetailsAppointments
 
@@ -3821,63 +3821,63 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 				
 				case RecurrencePatternFrequency.Weekly:
 				{
-					string arg = this.GenerateRecurrenceDayOfWeekList( patternDaysOfWeek );
+					string dayOfWeekList = this.GenerateRecurrenceDayOfWeekList( patternDaysOfWeek );
 
 					if ( zeroTimeCheck && ( totalMinuteRecurrenceDuration == 0 || totalMinuteRecurrenceDuration == 1440 ) )
 					{
 						if ( patternInterval == 1 )
-							return string.Format( "every {0}", arg );
-						return string.Format( "every {0} weeks on {1}", patternInterval, arg );
+							return string.Format( "every {0}", dayOfWeekList );
+						return string.Format( "every {0} weeks on {1}", patternInterval, dayOfWeekList );
 					}
 
 					if ( totalMinuteRecurrenceDuration == 0 )
 					{
 						if ( patternInterval == 1)
-							return string.Format( "every {0} at {1:t}", arg, start );
-						return string.Format( "every {0} weeks on {1} at {2:t}", patternInterval, arg, start ); 
+							return string.Format( "every {0} at {1:t}", dayOfWeekList, start );
+						return string.Format( "every {0} weeks on {1} at {2:t}", patternInterval, dayOfWeekList, start ); 
 					}
 
 					if ( totalMinuteRecurrenceDuration % 10080 == 0 )
 					{
 						int weeks = totalMinuteRecurrenceDuration / 10080;
 						if ( patternInterval == 1 && weeks == 1 )
-							return string.Format( "every {0} from {1:t} for 1 week", arg, start );
+							return string.Format( "every {0} from {1:t} for 1 week", dayOfWeekList, start );
 						if ( patternInterval == 1 )
-							return string.Format( "every {0} from {1:t} for {2} weeks", arg, start, weeks );
+							return string.Format( "every {0} from {1:t} for {2} weeks", dayOfWeekList, start, weeks );
 
 						if ( weeks == 1 )
-							return string.Format( "every {0} weeks on {1} from {2:t} for 1 week", patternInterval, arg, start );
-						return string.Format( "every {0} weeks on {1} from {2:t} for {3} weeks", patternInterval, arg, start, weeks );
+							return string.Format( "every {0} weeks on {1} from {2:t} for 1 week", patternInterval, dayOfWeekList, start );
+						return string.Format( "every {0} weeks on {1} from {2:t} for {3} weeks", patternInterval, dayOfWeekList, start, weeks );
 					}
 					else if ( totalMinuteRecurrenceDuration % 1440 == 0 )
 					{
 						int days = totalMinuteRecurrenceDuration / 1440;
 
 						if ( days == 1 && patternInterval == 1 )
-							return string.Format( "every {0} from {1:t} for 1 day", arg, start );
+							return string.Format( "every {0} from {1:t} for 1 day", dayOfWeekList, start );
 
 						if ( days == 1 )
 						{
-							return string.Format( "every {0} weeks on {1} from {2:t} for 1 day", patternInterval, arg, start );
+							return string.Format( "every {0} weeks on {1} from {2:t} for 1 day", patternInterval, dayOfWeekList, start );
 						}
 
 						if ( patternInterval == 1 )
-							return string.Format( "every {0} from {1:t} for {2} days", arg, start, days );
-						return string.Format( "every {0} weeks on {1} from {2:t} for {3} days", patternInterval, arg, start, days );
+							return string.Format( "every {0} from {1:t} for {2} days", dayOfWeekList, start, days );
+						return string.Format( "every {0} weeks on {1} from {2:t} for {3} days", patternInterval, dayOfWeekList, start, days );
 					}
 					else
 					{
 						if ( patternInterval == 1 && totalMinuteRecurrenceDuration > 1440  )
-							return string.Format( "every {0} from {1:t} for {2} minutes", arg, start, totalMinuteRecurrenceDuration );
+							return string.Format( "every {0} from {1:t} for {2} minutes", dayOfWeekList, start, totalMinuteRecurrenceDuration );
 
 						if ( patternInterval == 1 )
-							return string.Format( "every {0} from {1:t} to {2:t}", arg, start, end );
+							return string.Format( "every {0} from {1:t} to {2:t}", dayOfWeekList, start, end );
 						
 						
 						if ( totalMinuteRecurrenceDuration > 1440 )
-							return string.Format( "every {0} weeks on {1} from {2:t} for {3} minutes", patternInterval, arg, start, totalMinuteRecurrenceDuration );
+							return string.Format( "every {0} weeks on {1} from {2:t} for {3} minutes", patternInterval, dayOfWeekList, start, totalMinuteRecurrenceDuration );
 						
-						return string.Format( "every {0} weeks on {1} from {2:t} to {3:t}", patternInterval, arg, start, end );
+						return string.Format( "every {0} weeks on {1} from {2:t} to {3:t}", patternInterval, dayOfWeekList, start, end );
 					}
 				}
 				case RecurrencePatternFrequency.Monthly:
