@@ -1048,7 +1048,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 		/// </summary>
 		private int GetPageCountPerLogicalPage( SchedulePrintStyle printStyle )
 		{
-			UltraSchedulePrintDocument pd = (UltraSchedulePrintDocument)this.printDocument;
+			UltraSchedulePrintDocument pd = this.printDocument;
 
 			switch ( printStyle )
 			{
@@ -1424,7 +1424,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 			DateTime startDate = pageInfo.DatesToPrint[ pageInfo.DateIndex ];
 			// The last date is clamped to the end of the list, so the final page can hold fewer
 			// dates than dailyDatesPerPage.
-			int      lastIndex = Math.Min( ((DateTime[])pageInfo.DatesToPrint).Length - 1, pageInfo.DateIndex + this.dailyDatesPerPage - 1);
+			int      lastIndex = Math.Min( pageInfo.DatesToPrint.Length - 1, pageInfo.DateIndex + this.dailyDatesPerPage - 1);
 			DateTime endDate   = pageInfo.DatesToPrint[ lastIndex ];
 
 			int numDatesToPrint = lastIndex - pageInfo.DateIndex + 1;
@@ -2461,7 +2461,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 
 				// Setup MonthView for printing
 
-				bool landscape = ((System.Drawing.Printing.PrintDocument)this.printDocument).DefaultPageSettings.Landscape;
+				bool landscape = this.printDocument.DefaultPageSettings.Landscape;
 
 				// Month grids are given as columns by rows. A tri-fold section is narrower, so it
 				// uses a taller grid than a full page.
@@ -3135,7 +3135,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 				day  = this.calendarInfo.GetDay( date, false );
 			}
 
-			pageInfo.Appointments = (Appointment[])day.Appointments.All;
+			pageInfo.Appointments = day.Appointments.All;
 			pageInfo.AppointmentIndex = 0;
 			return true;
 		}
@@ -4752,7 +4752,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 						// text.
 						try
 						{
-						this.measurementGraphics = ((System.Drawing.Printing.PrintDocument)this.printDocument).PrinterSettings.CreateMeasurementGraphics();
+						this.measurementGraphics = this.printDocument.PrinterSettings.CreateMeasurementGraphics();
 						}
 						catch ( NotImplementedException )
 						{
