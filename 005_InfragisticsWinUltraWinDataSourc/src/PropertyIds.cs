@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinDataSource
 	#region PropertyIds enum
 
 	/// <summary>
-	/// Indentifies a UltraDaDtSouce property.
+	/// Identifies an UltraDataSource property.
 	/// </summary>
 	/// <seealso cref="PropertyChangedEventArgs.PropId"/>
 	public enum PropertyIds
